@@ -1,0 +1,263 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// Awards trophies from game events and queues their popups, so only one panel animation plays
+	/// at a time.
+	/// </summary>
+	public class AchievementManager : wqLocalSingletonBehaviour<AchievementManager>
+	{
+		public GameAchievementPanel panel;
+
+		[HideInInspector]
+		public List<AchievementType> earnedList = new List<AchievementType>();
+
+		private List<AchievementType> showList = new List<AchievementType>();
+
+		private int i;
+
+		private int j;
+
+		private int n;
+
+		private int counter;
+
+		private int counter2;
+
+		public override void DoAwake()
+		{
+			// Handlers are attached only when trophies are on; DoDestroy checks the same flag so
+			// subscribe and unsubscribe stay paired.
+			if (wqGlobalSingletonBehaviour<ProjectSettings>.I.isTrophiesEnabled)
+			{
+				Player.I.event_resourcesAmountChanged += Handleevent_resourcesAmountChanged;
+				wqLocalSingletonBehaviour<GameLogicManager>.I.event_afterObjectCreated += Handleevent_afterObjectCreated;
+				wqLocalSingletonBehaviour<GameLogicManager>.I.event_beforeObjectDestroyed += Handleevent_beforeObjectDestroyed;
+				wqLocalSingletonBehaviour<TaskManager>.I.event_taskChanged += Handleevent_taskChanged;
+				wqLocalSingletonBehaviour<TaskManager>.I.event_tasksCompleted += Handleevent_tasksCompleted;
+				wqLocalSingletonBehaviour<BoostsManager>.I.event_boostUsed += Handleevent_boostUsed;
+				wqLocalSingletonBehaviour<EnemyManager>.I.gremlinAchievement += Handleevent_gremlinWasDestroied;
+			}
+		}
+
+		public override void DoDestroy()
+		{
+			if (wqGlobalSingletonBehaviour<ProjectSettings>.I.isTrophiesEnabled)
+			{
+				Player.I.event_resourcesAmountChanged -= Handleevent_resourcesAmountChanged;
+				// Local singletons may already be torn down at scene unload, so each one is
+				// checked before it is unsubscribed.
+				if (wqLocalSingletonBehaviour<GameLogicManager>.Inited)
+				{
+					wqLocalSingletonBehaviour<GameLogicManager>.I.event_afterObjectCreated -= Handleevent_afterObjectCreated;
+					wqLocalSingletonBehaviour<GameLogicManager>.I.event_beforeObjectDestroyed -= Handleevent_beforeObjectDestroyed;
+				}
+				if (wqLocalSingletonBehaviour<TaskManager>.Inited)
+				{
+					wqLocalSingletonBehaviour<TaskManager>.I.event_taskChanged -= Handleevent_taskChanged;
+					wqLocalSingletonBehaviour<TaskManager>.I.event_tasksCompleted -= Handleevent_tasksCompleted;
+				}
+				if (wqLocalSingletonBehaviour<BoostsManager>.Inited)
+				{
+					wqLocalSingletonBehaviour<BoostsManager>.I.event_boostUsed -= Handleevent_boostUsed;
+				}
+				if (wqLocalSingletonBehaviour<EnemyManager>.Inited)
+				{
+					wqLocalSingletonBehaviour<EnemyManager>.I.gremlinAchievement -= Handleevent_gremlinWasDestroied;
+				}
+			}
+			base.DoDestroy();
+		}
+
+		private void Update()
+		{
+			// Shows one queued trophy per frame, and only after the previous panel animation has
+			// finished.
+			if (showList.Count > 0 && !panel.IsAnimate)
+			{
+				panel.Show(showList[0]);
+				showList.RemoveAt(0);
+			}
+		}
+
+		private void EarnAchievement(AchievementType type)
+		{
+			// Each trophy is recorded and queued once; the check-all and save still run on every
+			// call.
+			if (Player.I.achievements[(int)type] < 1)
+			{
+				Player.I.achievements[(int)type] = 1;
+				showList.Add(type);
+				earnedList.Add(type);
+			}
+			CheckAllTrophieEarned();
+			Player.I.Save();
+		}
+
+		private void CheckAllTrophieEarned()
+		{
+			// Slot 19 is taken to be the all-trophies slot; it is given once 20 slots are earned,
+			// so the achievements array is assumed to hold exactly 20 entries, including this one.
+			if (Player.I.achievements[19] < 1)
+			{
+				counter2 = 0;
+				for (j = 0; j < Player.I.achievements.Length; j++)
+				{
+					if (Player.I.achievements[j] >= 1)
+					{
+						counter2++;
+					}
+				}
+				if (counter2 >= 20)
+				{
+					Player.I.achievements[19] = 1;
+					showList.Add(AchievementType.AllTrophies);
+					earnedList.Add(AchievementType.AllTrophies);
+				}
+			}
+		}
+
+		private void Handleevent_gremlinWasDestroied()
+		{
+			// Equality means the trophy is only checked on the destroy event that reaches exactly
+			// 100.
+			if (Player.I.GremlinFullCount == 100)
+			{
+				EarnAchievement(AchievementType.Gremlin100);
+			}
+		}
+
+		private void Handleevent_resourcesAmountChanged(ResourcesAmount obj)
+		{
+		}
+
+		private void Handleevent_afterObjectCreated(BaseObject obj)
+		{
+			if (GameConsts.IsProductionBuilding(obj.ObjectType))
+			{
+				EarnAchievement(AchievementType.Builder);
+			}
+			if (GameConsts.IsHouse(obj.ObjectType) && Player.I.WorkerFullCount == 50)
+			{
+				EarnAchievement(AchievementType.Worker);
+			}
+			if (GameConsts.IsHumoristHouse(obj.ObjectType) && Player.I.HumoristFullCount == 50)
+			{
+				EarnAchievement(AchievementType.Humourist);
+			}
+			if (GameConsts.IsWizardHouse(obj.ObjectType) && Player.I.WizardFullCount == 50)
+			{
+				EarnAchievement(AchievementType.Wizard50);
+			}
+			if (GameConsts.IsChristmasTree(obj.ObjectType))
+			{
+				ChristmasTree christmasTree = obj as ChristmasTree;
+				// The cast assumes every Christmas-tree type is a ChristmasTree; any other type
+				// gives null and throws here.
+				if (christmasTree.state == ChristmasTree.State.enable)
+				{
+					EarnAchievement(AchievementType.ChristmasTree);
+				}
+			}
+		}
+
+		private void Handleevent_beforeObjectDestroyed(BaseObject obj)
+		{
+			if (GameConsts.IsObstacle(obj.ObjectType))
+			{
+				EarnAchievement(AchievementType.Sinker);
+			}
+		}
+
+		private void Handleevent_taskChanged()
+		{
+			for (i = 0; i < wqLocalSingletonBehaviour<TaskManager>.I.taskType.Length; i++)
+			{
+				if (wqLocalSingletonBehaviour<TaskManager>.I.taskAmount[i] <= wqLocalSingletonBehaviour<TaskManager>.I.taskHaveAmount[i])
+				{
+					// Task type 73 on levels 6 to 12 maps to one toy trophy per level; it fires on
+					// every task change after the goal is met, and EarnAchievement ignores
+					// repeats.
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 6)
+					{
+						EarnAchievement(AchievementType.FirstChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 7)
+					{
+						EarnAchievement(AchievementType.SecondChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 8)
+					{
+						EarnAchievement(AchievementType.ThirdChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 9)
+					{
+						EarnAchievement(AchievementType.FourthChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 10)
+					{
+						EarnAchievement(AchievementType.FifthChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 11)
+					{
+						EarnAchievement(AchievementType.SixthChristmasToy);
+					}
+					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 12)
+					{
+						EarnAchievement(AchievementType.SeventhChristmasToy);
+					}
+				}
+			}
+		}
+
+		private void Handleevent_tasksCompleted()
+		{
+			counter = 0;
+			for (n = 0; n < Player.I.levelStars.Length; n++)
+			{
+				if (Player.I.levelStars[n] >= 3)
+				{
+					counter++;
+				}
+			}
+			// Counts the current level as three-starred before its stars are stored, without
+			// counting it twice. CurrentLevel is 1-based.
+			if (Player.I.levelStars[Player.I.CurrentLevel - 1] < 3 && Player.I.currStarsAmount >= 3)
+			{
+				counter++;
+			}
+			if (counter >= 5)
+			{
+				EarnAchievement(AchievementType.Expert01);
+			}
+			if (counter >= 15)
+			{
+				EarnAchievement(AchievementType.Expert02);
+			}
+			if (counter >= Player.I.levelStars.Length)
+			{
+				EarnAchievement(AchievementType.Expert03);
+			}
+		}
+
+		private void Handleevent_boostUsed(BoostsManager.BoostType boostType)
+		{
+			switch (boostType)
+			{
+			case BoostsManager.BoostType.None:
+				break;
+			case BoostsManager.BoostType.FreezeTime:
+				EarnAchievement(AchievementType.TimeMasters);
+				break;
+			case BoostsManager.BoostType.MovementSpeed:
+				EarnAchievement(AchievementType.Pupil);
+				break;
+			case BoostsManager.BoostType.WorkSpeed:
+				EarnAchievement(AchievementType.Boatman);
+				break;
+			}
+		}
+	}
+}
