@@ -423,7 +423,7 @@ namespace TimeManagerEngine
         /// Collects paths from every house of each needed worker type. If a type is listed twice,
         /// its houses are added twice, and Add then throws on the duplicate key.
         /// </summary>
-        public Dictionary<PathInfo, House> GetPathesToPerformAction(BaseObject objToWork, List<ResourceType> neededHouseTypes, bool ignoreObstacles)
+        public Dictionary<PathInfo, House> GetPathesToPerformAction(BaseObject objToWork, List<ResourceType> neededHouseTypes, bool ignoreObstacles = false)
         {
             var rez = new Dictionary<PathInfo, House>();
 
@@ -487,7 +487,7 @@ namespace TimeManagerEngine
             // use the altar reward for their own type.
             if (action == ActionType.Act_Res_Take &&
                 !obj.IsHall && 
-                (obj as Obstacle).creator != ObjectType.None)
+                (obj as Obstacle).creator != ObjectType.Obj_None)
             {
                 if ((obj as Obstacle).creator == ObjectType.Obj_Altar)
                 {

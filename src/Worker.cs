@@ -61,7 +61,7 @@ namespace TimeManagerEngine
 			if(reward.haveResources)
 			{
 				// icon 에 몇번째 리소스를 보여줄지 선택
-				for(int i= (int)ResourceType.Wood; i<= (int)ResourceType.Stone; i++)
+				for(int i= (int)ResourceType.Res_Wood; i<= (int)ResourceType.Res_Stone; i++)
 				{	
 					if(reward[i]!=0)
 					{

@@ -1,0 +1,70 @@
+using System;
+using UnityEngine;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// Any object of the level map: its type, id, level data and path point.
+	/// </summary>
+	public class BaseObject : MonoBehaviour
+	{
+		public int ObjectID;
+		public int additionalInfo_1;
+		public int additionalInfo_2;
+		public Vector3 spawnPoint;
+		public ActionType currentAction_passive;
+
+		public ObjectType ObjectType { get; protected set; }
+
+		public PathPoint ObjectPathPoint { get; set; }
+
+		public virtual void Init(ObjectType type)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// True when the object will be destroyed.
+		/// </summary>
+		public virtual bool DeInit(bool destroy, float delay)
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool IsHall { get { return GameConsts.IsHall(ObjectType); } }
+		public bool IsHouse { get { return GameConsts.IsHouse(ObjectType); } }
+		public bool IsFiremanHouse { get { return GameConsts.IsFiremanHouse(ObjectType); } }
+		public bool IsWizardHouse { get { return GameConsts.IsWizardHouse(ObjectType); } }
+		public bool IsHumoristHouse { get { return GameConsts.IsHumoristHouse(ObjectType); } }
+		public bool IsMill { get { return GameConsts.IsMill(ObjectType); } }
+		public bool IsSawmill { get { return GameConsts.IsSawmill(ObjectType); } }
+		public bool IsQuarry { get { return GameConsts.IsQuarry(ObjectType); } }
+		public bool IsMine { get { return GameConsts.IsMine(ObjectType); } }
+		public bool IsFarm { get { return GameConsts.IsFarm(ObjectType); } }
+		public bool IsObstacle { get { return GameConsts.IsObstacle(ObjectType); } }
+		public bool IsResource { get { return GameConsts.IsResource(ObjectType); } }
+		public bool IsFern { get { return GameConsts.IsObst_Fern(ObjectType); } }
+		public bool IsDeadTree { get { return GameConsts.IsDeadTree(ObjectType); } }
+		public bool IsGardenTree { get { return GameConsts.IsGardenTree(ObjectType); } }
+		public bool IsStoneheadge { get { return GameConsts.IsStoneheadge(ObjectType); } }
+		public bool IsMagicTree { get { return GameConsts.IsMagicTree(ObjectType); } }
+		public bool IsWaterColumn { get { return GameConsts.IsWaterColumn(ObjectType); } }
+		public bool IsObst_Bees { get { return GameConsts.IsObst_Bees(ObjectType); } }
+		public bool IsBeeHives { get { return GameConsts.IsBeeHives(ObjectType); } }
+		public bool IsFishNet { get { return GameConsts.IsFishNet(ObjectType); } }
+		public bool IsTower { get { return GameConsts.IsTower(ObjectType); } }
+		public bool IsWharf { get { return GameConsts.IsWharf(ObjectType); } }
+		public bool IsWaterlily { get { return GameConsts.IsWaterlily(ObjectType); } }
+		public bool IsPortal { get { return GameConsts.IsPortal(ObjectType); } }
+		public bool IsCableway { get { return GameConsts.IsCableway(ObjectType); } }
+		public bool IsAltar { get { return GameConsts.IsAltar(ObjectType); } }
+		public bool IsStatue { get { return GameConsts.IsStatue(ObjectType); } }
+		public bool IsCastle { get { return GameConsts.IsCastle(ObjectType); } }
+		public bool IsLantern { get { return GameConsts.IsLantern(ObjectType); } }
+		public bool IsJackLantern { get { return GameConsts.IsJackLantern(ObjectType); } }
+		public bool IsChristmasTree { get { return GameConsts.IsChristmasTree(ObjectType); } }
+		public bool IsChristmasBall { get { return GameConsts.IsChristmasBall(ObjectType); } }
+		public bool IsSleepyhead { get { return GameConsts.IsObst_Sleepyhead(ObjectType); } }
+		public bool IsGremlin { get { return GameConsts.IsGremlin(ObjectType); } }
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// Beehives that workers restore; their bees go.
+	/// </summary>
+	public class Beehives : BaseMapObject
+	{
+		public void Restore()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

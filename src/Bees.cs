@@ -1,0 +1,15 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// The bees of a beehive; they go when the hive is restored.
+	/// </summary>
+	public class Bees : BaseMapObject
+	{
+		public void HideBees()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

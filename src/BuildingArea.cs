@@ -1,0 +1,11 @@
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// A place to build on; objToBuild comes from additionalInfo_1.
+	/// </summary>
+	public class BuildingArea : BaseMapObject
+	{
+		public ObjectType objToBuild;
+	}
+}

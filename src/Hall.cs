@@ -1,0 +1,10 @@
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// The market hall: workers take resources there.
+	/// </summary>
+	public class Hall : BaseMapObject
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// A jack lantern, grown in stages and then lit.
+	/// </summary>
+	public class JackLantern : BaseMapObject
+	{
+		public enum State
+		{
+			stone,
+			sprout,
+			tree,
+			enable
+		}
+
+		public State state;
+
+		public void SetState(State newState)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// A portal that workers activate.
+	/// </summary>
+	public class Portal : BaseMapObject
+	{
+		public void Activate()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

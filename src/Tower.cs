@@ -1,0 +1,15 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// A tower that workers restore.
+	/// </summary>
+	public class Tower : BaseMapObject
+	{
+		public void Restore()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

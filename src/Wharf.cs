@@ -1,0 +1,15 @@
+using System;
+
+namespace TimeManagerEngine
+{
+	/// <summary>
+	/// A wharf that workers restore.
+	/// </summary>
+	public class Wharf : BaseMapObject
+	{
+		public void Restore()
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

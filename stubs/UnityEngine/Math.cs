@@ -1,0 +1,150 @@
+// Stand-in for Unity's vector and math types: not the real Unity engine.
+using System;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static implicit operator Vector3(Vector2 v)
+		{
+			return new Vector3(v.x, v.y, 0f);
+		}
+
+		public static implicit operator Vector2(Vector3 v)
+		{
+			return new Vector2(v.x, v.y);
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0}, {1})", x, y);
+		}
+	}
+
+	[Serializable]
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3(float x, float y) : this(x, y, 0f)
+		{
+		}
+
+		public Vector3(float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+
+		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+
+		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+
+		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
+
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
+
+		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+
+		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
+
+		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
+
+		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+		{
+			Vector3 toTarget = target - current;
+			float distance = toTarget.magnitude;
+			if (distance <= maxDistanceDelta || distance == 0f)
+			{
+				return target;
+			}
+			return current + toTarget / distance * maxDistanceDelta;
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
+		}
+	}
+
+	[Serializable]
+	public struct Quaternion
+	{
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
+	}
+
+	public static class Mathf
+	{
+		public static bool Approximately(float a, float b)
+		{
+			return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+		}
+
+		public static float MoveTowards(float current, float target, float maxDelta)
+		{
+			return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
+		}
+
+		public static float Abs(float f) { return Math.Abs(f); }
+	}
+
+	public static class Random
+	{
+		private static System.Random generator = new System.Random();
+
+		/// <summary>
+		/// The int form excludes max.
+		/// </summary>
+		public static int Range(int min, int max)
+		{
+			return max <= min ? min : generator.Next(min, max);
+		}
+
+		public static float Range(float min, float max)
+		{
+			return min + (float)generator.NextDouble() * (max - min);
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public class SerializeField : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public class HideInInspector : Attribute
+	{
+	}
+}
