@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text;
 using UnityEngine;
 
 namespace TimeManagerEngine.Example
@@ -9,10 +10,12 @@ namespace TimeManagerEngine.Example
 	/// </summary>
 	public static class Program
 	{
+		private const string Commands = "Commands: wait SECONDS, press NAME, level N, show, quit.";
+
 		public static void Main()
 		{
 			GameScene.Load();
-			Console.WriteLine("Level " + Player.I.CurrentLevel + ". Commands: wait SECONDS, show, quit.");
+			Console.WriteLine("Level " + Player.I.CurrentLevel + ". " + Commands);
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
@@ -27,7 +30,7 @@ namespace TimeManagerEngine.Example
 				}
 				try
 				{
-					Run(words);
+					Console.Write(Run(words));
 				}
 				catch (Exception e)
 				{
@@ -36,21 +39,62 @@ namespace TimeManagerEngine.Example
 			}
 		}
 
-		private static void Run(string[] words)
+		public static string Run(string[] words)
 		{
 			switch (words[0])
 			{
 				case "wait":
 					Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
-					Console.WriteLine("time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + ", game time " + AppTimer.I.gameTime.ToString("0.00", CultureInfo.InvariantCulture));
-					break;
+					return "game time " + AppTimer.I.gameTime.ToString("0.0", CultureInfo.InvariantCulture) + "\n";
+				case "press":
+					GameObject.Find(words[1]).GetComponent<tk2dUIItem>().Click();
+					Engine.Frame(0f);
+					return "pressed " + words[1] + "\n";
+				case "level":
+					Player.I.CurrentLevel = int.Parse(words[1]);
+					GameScene.Load();
+					return Show();
 				case "show":
-					Console.WriteLine("level " + Player.I.CurrentLevel + ", game time " + AppTimer.I.gameTime.ToString("0.00", CultureInfo.InvariantCulture));
-					break;
+					return Show();
 				default:
-					Console.WriteLine("unknown command: " + words[0]);
-					break;
+					return "unknown command. " + Commands + "\n";
 			}
+		}
+
+		/// <summary>
+		/// The level, time, resources, goals, and each map object with its state, queued action
+		/// and workers.
+		/// </summary>
+		public static string Show()
+		{
+			var text = new StringBuilder();
+			text.AppendFormat(CultureInfo.InvariantCulture, "level {0}, game time {1:0.0}\n", Player.I.CurrentLevel, AppTimer.I.gameTime);
+			text.AppendLine("resources: " + Player.I.ResourcesHave);
+			for (int i = 0; i < TaskManager.I.taskType.Length; i++)
+			{
+				text.AppendFormat("task {0}: {1}/{2}\n", (TaskType)TaskManager.I.taskType[i], TaskManager.I.taskHaveAmount[i], TaskManager.I.taskAmount[i]);
+			}
+			foreach (BaseObject obj in ObjectsManager.I.objectsList)
+			{
+				text.AppendFormat("#{0} {1}{2}", obj.ObjectID, obj.ObjectType, State(obj));
+				if (obj.currentAction_passive != ActionType.Act_None)
+				{
+					text.Append(", queued " + obj.currentAction_passive);
+				}
+				var house = obj as House;
+				if (house != null)
+				{
+					text.AppendFormat(", workers {0} at home of {1}", house.workers.FindAll(a => a.isAtHome).Count, house.workers.Count);
+				}
+				text.AppendLine();
+			}
+			return text.ToString();
+		}
+
+		private static string State(BaseObject obj)
+		{
+			var field = obj.GetType().GetField("state");
+			return field == null ? "" : " (" + field.GetValue(obj) + ")";
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 namespace TimeManagerEngine
@@ -18,17 +17,32 @@ namespace TimeManagerEngine
 
 		public PathPoint ObjectPathPoint { get; set; }
 
+		/// <summary>
+		/// An obstacle takes its path point until it goes.
+		/// </summary>
 		public virtual void Init(ObjectType type)
 		{
-			throw new NotImplementedException();
+			ObjectType = type;
+			if (IsObstacle && ObjectPathPoint != null)
+			{
+				ObjectPathPoint.obstacle = this;
+			}
 		}
 
 		/// <summary>
-		/// True when the object will be destroyed.
+		/// Frees the path point; true when the object will be destroyed, after delay seconds.
 		/// </summary>
 		public virtual bool DeInit(bool destroy, float delay)
 		{
-			throw new NotImplementedException();
+			if (ObjectPathPoint != null && ObjectPathPoint.obstacle == this)
+			{
+				ObjectPathPoint.obstacle = null;
+			}
+			if (destroy)
+			{
+				Destroy(gameObject, delay);
+			}
+			return destroy;
 		}
 
 		public bool IsHall { get { return GameConsts.IsHall(ObjectType); } }

@@ -1,4 +1,3 @@
-
 namespace TimeManagerEngine
 {
 	/// <summary>
@@ -7,5 +6,11 @@ namespace TimeManagerEngine
 	public class BuildingArea : BaseMapObject
 	{
 		public ObjectType objToBuild;
+
+		public override void Init(ObjectType type)
+		{
+			base.Init(type);
+			objToBuild = (ObjectType)additionalInfo_1;
+		}
 	}
 }

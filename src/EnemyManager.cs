@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TimeManagerEngine
 {
@@ -7,8 +8,15 @@ namespace TimeManagerEngine
 	/// </summary>
 	public class EnemyManager : wqLocalSingletonBehaviour<EnemyManager>
 	{
+		private List<LDEnemy> spawns = new List<LDEnemy>();
+
 		public event Action<Gremlin> gremlinWasCreated_event;
 		public event Action gremlinWasDestroied_event;
 		public event Action gremlinAchievement;
+
+		public void LoadData(List<LDEnemy> enemies)
+		{
+			spawns = new List<LDEnemy>(enemies);
+		}
 	}
 }

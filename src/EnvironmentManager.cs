@@ -1,16 +1,21 @@
-using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace TimeManagerEngine
 {
 	/// <summary>
-	/// The map's decorations.
+	/// The map's decorations: a placeholder object each.
 	/// </summary>
 	public class EnvironmentManager : wqLocalSingletonBehaviour<EnvironmentManager>
 	{
 		public void LoadData(List<LDEnvObject> envObjects)
 		{
-			throw new NotImplementedException();
+			foreach (var envObject in envObjects)
+			{
+				var go = new GameObject(envObject.name);
+				go.transform.parent = transform;
+				go.transform.localPosition = new Vector3(envObject.pos_x, envObject.pos_y, 0f);
+			}
 		}
 	}
 }

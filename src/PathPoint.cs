@@ -13,8 +13,13 @@ namespace TimeManagerEngine
 		public List<PathPoint> links = new List<PathPoint>();
 
 		/// <summary>
-		/// True while an obstacle object stands on this point.
+		/// The obstacle that stands on this point, or null.
 		/// </summary>
-		public bool IsObstaclePoint;
+		public BaseObject obstacle;
+
+		public bool IsObstaclePoint
+		{
+			get { return obstacle != null; }
+		}
 	}
 }

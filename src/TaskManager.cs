@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TimeManagerEngine
 {
@@ -13,5 +14,17 @@ namespace TimeManagerEngine
 
 		public event Action event_taskChanged;
 		public event Action event_tasksCompleted;
+
+		public void LoadData(List<LDTask> tasks)
+		{
+			taskType = new int[tasks.Count];
+			taskAmount = new int[tasks.Count];
+			taskHaveAmount = new int[tasks.Count];
+			for (int i = 0; i < tasks.Count; i++)
+			{
+				taskType[i] = tasks[i].type;
+				taskAmount[i] = tasks[i].amount;
+			}
+		}
 	}
 }

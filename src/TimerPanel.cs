@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace TimeManagerEngine
@@ -8,5 +9,12 @@ namespace TimeManagerEngine
 	public class TimerPanel : MonoBehaviour
 	{
 		public bool PauseTimer;
+
+		private List<float> starTimes = new List<float>();
+
+		public void LoadData(List<float> times)
+		{
+			starTimes = new List<float>(times);
+		}
 	}
 }

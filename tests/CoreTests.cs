@@ -10,6 +10,7 @@ namespace TimeManagerEngine.Tests
 		public void GameTimeFollowsItsOwnScaleAndHoldsAtZero()
 		{
 			TestGame.Start();
+			Engine.Run(1.1f);
 			var changes = new List<float>();
 			AppTimer.I.event_GameTimeScaleChanged += changes.Add;
 			AppTimer.I.guiTimeScale = 0.5f;
@@ -69,28 +70,27 @@ namespace TimeManagerEngine.Tests
 		public void MusicFadesInLoopsAndSwitchesAfterFadingOut()
 		{
 			TestGame.Start();
-			Player.I.MusicVolume = 50;
+			Engine.Run(1.2f);
 			var music = TestGame.Field<AudioSource>(AudioManager.I, "musicSource");
-			AudioManager.I.PlayMusic(AudioClipId.music_game);
-			Engine.Run(0.5f);
-			Assert.InRange(music.volume, 0.05f, 0.25f);
-			Engine.Run(0.7f);
+			Player.I.MusicVolume = 50;
 			Assert.Equal(0.3f, music.volume, 4);
-			Assert.True(music.isPlaying);
-
-			Player.I.MusicVolume = 100;
-			Assert.Equal(0.6f, music.volume, 4);
-
-			Engine.Run(30f);
-			Assert.True(music.isPlaying);
-			Assert.Equal("music_game", music.clip.name);
 
 			AudioManager.I.PlayMusic(AudioClipId.sound_btn_click);
 			Engine.Run(0.5f);
 			Assert.Equal("music_game", music.clip.name);
-			Assert.InRange(music.volume, 0.1f, 0.5f);
+			Assert.InRange(music.volume, 0.05f, 0.25f);
 			Engine.Run(0.7f);
 			Assert.Equal("sound_btn_click", music.clip.name);
+
+			AudioManager.I.PlayMusic(AudioClipId.music_game);
+			Engine.Run(1.5f);
+			Assert.Equal("music_game", music.clip.name);
+			Assert.InRange(music.volume, 0.05f, 0.25f);
+			Engine.Run(1f);
+			Assert.Equal(0.3f, music.volume, 4);
+			Engine.Run(30f);
+			Assert.True(music.isPlaying);
+			Assert.Equal(0.3f, music.volume, 4);
 		}
 
 		[Fact]

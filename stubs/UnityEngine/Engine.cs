@@ -60,10 +60,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys everything, kept objects too, and sets the clock back to 0.
+		/// Destroys everything, the scene first and then the kept objects, and sets the clock
+		/// back to 0.
 		/// </summary>
 		public static void Reset()
 		{
+			UnloadScene();
 			foreach (GameObject go in scene.ToList())
 			{
 				if (go.transform.parent == null)
@@ -103,6 +105,11 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		internal static GameObject FindByName(string name)
+		{
+			return scene.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
 		}
 
 		internal static IEnumerable<T> FindAll<T>() where T : Component

@@ -44,6 +44,14 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>
+		/// The first active scene object of that name, or null.
+		/// </summary>
+		public static GameObject Find(string name)
+		{
+			return Engine.FindByName(name);
+		}
+
 		public Transform transform
 		{
 			get { return (Transform)components[0]; }
