@@ -44,7 +44,11 @@ namespace TimeManagerEngine.Example
 			var queue = Add<ActionsQueueManager>(scene, "ActionsQueueManager");
 			queue.prefab_checkmark = GameObject.CreatePrefab("checkmark");
 			queue.prefab_circle = GameObject.CreatePrefab("circle");
-			BuildObjectsManager(Add<ObjectsManager>(scene, "ObjectsManager"));
+			var objects = Add<ObjectsManager>(scene, "ObjectsManager");
+			BuildObjectsManager(objects);
+			var backgroundItem = Add<tk2dUIItem>(scene, "Background");
+			backgroundItem.sendMessageTarget = objects.gameObject;
+			backgroundItem.SendMessageOnClickMethodName = "OnBGColliderClicked";
 
 			var mainCamera = Add<tk2dCamera>(scene, "MainCamera");
 			mainCamera.gameObject.AddComponent<Camera>();
@@ -71,7 +75,7 @@ namespace TimeManagerEngine.Example
 			globals.SetActive(false);
 			globals.AddComponent<ProjectSettings>();
 			globals.AddComponent<AppTimer>();
-			globals.AddComponent<AnimationsLibsManager>();
+			Inspector.Set(globals.AddComponent<AnimationsLibsManager>(), "waterlilySpriteAnimation", new tk2dSpriteAnimation());
 			globals.AddComponent<BackgroundRenderTexture>().backMaterial = new Material();
 			var sounds = new List<AudioClipEntity>();
 			foreach (AudioClipId id in Enum.GetValues(typeof(AudioClipId)))
@@ -108,10 +112,10 @@ namespace TimeManagerEngine.Example
 			objects.prefabs_firemanHouses = Houses("firemanHouse", ResourceType.Res_Fireman);
 			objects.prefabs_humoristHouses = Houses("humoristHouse", ResourceType.Res_Humorist);
 			objects.prefab_hall = Prefab<Hall>("hall");
-			objects.prefabs_mills = Levels<ProductionBuilding>("mill");
-			objects.prefabs_sawmills = Levels<ProductionBuilding>("sawmill");
-			objects.prefabs_quarries = Levels<ProductionBuilding>("quarry");
-			objects.prefabs_mines = Levels<ProductionBuilding>("mine");
+			objects.prefabs_mills = Producers("mill", ObjectType.Res_Food);
+			objects.prefabs_sawmills = Producers("sawmill", ObjectType.Res_Wood);
+			objects.prefabs_quarries = Producers("quarry", ObjectType.Res_Stone);
+			objects.prefabs_mines = Producers("mine", ObjectType.Res_Gem);
 			objects.prefab_obstacle = Prefab<Obstacle>("obstacle");
 			objects.prefab_buildingArea = Prefab<BuildingArea>("buildingArea");
 			objects.prefab_farm = Prefab<Farm>("farm");
@@ -131,6 +135,7 @@ namespace TimeManagerEngine.Example
 			objects.prefab_wharf = Prefab<Wharf>("wharf");
 			objects.prefab_portal = Prefab<Portal>("portal");
 			objects.prefab_altar = Prefab<Altar>("altar");
+			objects.prefab_altar.GetComponent<Altar>().productType = ObjectType.Res_Gem;
 			objects.prefab_castle = Prefab<Castle>("castle");
 			objects.prefab_statue = Prefab<Statue>("statue");
 			objects.prefab_cableway = Prefab<Cableway>("cableway");
@@ -147,15 +152,26 @@ namespace TimeManagerEngine.Example
 		}
 
 		/// <summary>
-		/// A map object: its class, a collider for clicks and rays, and a UI item.
+		/// A map object: its class, a blank sprite, a collider for rays, and a UI item whose click
+		/// the object takes.
 		/// </summary>
 		private static GameObject Prefab<T>(string name) where T : BaseObject, new()
 		{
 			var go = GameObject.CreatePrefab(name);
 			go.AddComponent<T>();
+			go.AddComponent<tk2dBaseSprite>();
 			go.AddComponent<SphereCollider>().radius = 40f;
-			go.AddComponent<tk2dUIItem>();
+			var item = go.AddComponent<tk2dUIItem>();
+			item.sendMessageTarget = go;
+			item.SendMessageOnClickMethodName = "HandleClick";
 			return go;
+		}
+
+		private static List<GameObject> Producers(string name, ObjectType product)
+		{
+			List<GameObject> producers = Levels<ProductionBuilding>(name);
+			producers.ForEach(p => p.GetComponent<ProductionBuilding>().productType = product);
+			return producers;
 		}
 
 		private static List<GameObject> Levels<T>(string name) where T : BaseObject, new()

@@ -10,7 +10,7 @@ namespace TimeManagerEngine.Example
 	/// </summary>
 	public static class Program
 	{
-		private const string Commands = "Commands: wait SECONDS, press NAME, level N, show, quit.";
+		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, level N, show, quit.";
 
 		public static void Main()
 		{
@@ -46,6 +46,10 @@ namespace TimeManagerEngine.Example
 				case "wait":
 					Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 					return "game time " + AppTimer.I.gameTime.ToString("0.0", CultureInfo.InvariantCulture) + "\n";
+				case "click":
+					ObjectsManager.I.GetObjectById(int.Parse(words[1])).GetComponent<tk2dUIItem>().Click();
+					Engine.Frame(0f);
+					return Show();
 				case "press":
 					GameObject.Find(words[1]).GetComponent<tk2dUIItem>().Click();
 					Engine.Frame(0f);
@@ -87,14 +91,32 @@ namespace TimeManagerEngine.Example
 					text.AppendFormat(", workers {0} at home of {1}", house.workers.FindAll(a => a.isAtHome).Count, house.workers.Count);
 				}
 				text.AppendLine();
+				if (house != null)
+				{
+					house.workers.ForEach(a => text.AppendLine(Worker(a)));
+				}
 			}
 			return text.ToString();
+		}
+
+		private static string Worker(Unit unit)
+		{
+			if (unit.isAtHome)
+			{
+				return "  " + unit.name + ": at home";
+			}
+			return string.Format("  {0}: {1} on #{2}, {3}", unit.name, unit.currentAction, unit.target.ObjectID, unit.currentAnimation);
 		}
 
 		private static string State(BaseObject obj)
 		{
 			var field = obj.GetType().GetField("state");
-			return field == null ? "" : " (" + field.GetValue(obj) + ")";
+			var mapObject = obj as BaseMapObject;
+			if (field != null)
+			{
+				return " (" + field.GetValue(obj) + ")";
+			}
+			return mapObject != null && mapObject.restored ? " (restored)" : "";
 		}
 	}
 }

@@ -1,15 +1,20 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
-	/// An altar: once restored it makes resources.
+	/// An altar: once restored it makes resources, which give the altar's reward.
 	/// </summary>
-	public class Altar : BaseMapObject
+	public class Altar : ProductionBuilding
 	{
-		public void Restore()
+		public override void Init(ObjectType type)
 		{
-			throw new NotImplementedException();
+			base.Init(type);
+			producing = false;
+		}
+
+		public override void Restore()
+		{
+			base.Restore();
+			producing = true;
 		}
 	}
 }

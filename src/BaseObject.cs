@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace TimeManagerEngine
@@ -16,6 +18,59 @@ namespace TimeManagerEngine
 		public ObjectType ObjectType { get; protected set; }
 
 		public PathPoint ObjectPathPoint { get; set; }
+
+		protected List<Unit> arrivedWorkers = new List<Unit>();
+
+		/// <summary>
+		/// How many arrived workers the work waits for.
+		/// </summary>
+		protected virtual int WorkersToStart
+		{
+			get { return 1; }
+		}
+
+		/// <summary>
+		/// The click on the object's tk2dUIItem, sent by its SendMessageOnClickMethodName.
+		/// </summary>
+		private void HandleClick(tk2dUIItem item)
+		{
+			GameLogicManager.I.ObjectClicked(this);
+		}
+
+		/// <summary>
+		/// The work starts once the workers it waits for are here.
+		/// </summary>
+		public void WorkerArrived(Unit worker)
+		{
+			arrivedWorkers.Add(worker);
+			if (arrivedWorkers.Count == WorkersToStart)
+			{
+				StartCoroutine(Work(worker.currentAction));
+			}
+		}
+
+		/// <summary>
+		/// The action's time of game time, shortened by the WorkSpeed boost; then the object
+		/// takes the result and each worker is done.
+		/// </summary>
+		private IEnumerator Work(ActionType action)
+		{
+			for (float left = GameConsts.GetActionTime(action); left > 0f; left -= AppTimer.I.gameDTime * BoostsManager.I.WorkSpeedCoeff)
+			{
+				yield return null;
+			}
+			var workers = new List<Unit>(arrivedWorkers);
+			arrivedWorkers.Clear();
+			WorkFinished(action);
+			foreach (var worker in workers)
+			{
+				worker.WorkFinished();
+			}
+		}
+
+		protected virtual void WorkFinished(ActionType action)
+		{
+		}
 
 		/// <summary>
 		/// An obstacle takes its path point until it goes.

@@ -1,5 +1,3 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
@@ -9,7 +7,7 @@ namespace TimeManagerEngine
 	{
 		public void HideBees()
 		{
-			throw new NotImplementedException();
+			gameObject.SetActive(false);
 		}
 	}
 }

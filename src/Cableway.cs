@@ -1,5 +1,3 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
@@ -7,9 +5,5 @@ namespace TimeManagerEngine
 	/// </summary>
 	public class Cableway : BaseMapObject
 	{
-		public void Restore()
-		{
-			throw new NotImplementedException();
-		}
 	}
 }

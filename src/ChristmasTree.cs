@@ -1,5 +1,3 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
@@ -19,7 +17,8 @@ namespace TimeManagerEngine
 
 		public void SetState(State newState)
 		{
-			throw new NotImplementedException();
+			state = newState;
+			ShowState(newState.ToString());
 		}
 	}
 }

@@ -1,20 +1,19 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
-	/// A farm: restored once, then worked for food.
+	/// A farm: restored once by its upgrade, then worked for food.
 	/// </summary>
 	public class Farm : BaseMapObject
 	{
-		public void Restore()
-		{
-			throw new NotImplementedException();
-		}
+		public int harvests;
 
+		/// <summary>
+		/// A work on the farm brings in its harvest and sows it again.
+		/// </summary>
 		public void InitFarm()
 		{
-			throw new NotImplementedException();
+			harvests++;
+			ShowState("sown");
 		}
 	}
 }

@@ -11,6 +11,12 @@ namespace TimeManagerEngine
 	/// </summary>
 	public class GameLogicManager : wqLocalSingletonBehaviour<GameLogicManager>
 	{
+		/// <summary>
+		/// The map object clicked last, or null.
+		/// </summary>
+		[HideInInspector]
+		public BaseObject selectedObject;
+
 		public event Action<int> event_levelStarted;
 		public event Action<BaseObject> event_afterObjectCreated;
 		public event Action<BaseObject> event_beforeObjectDestroyed;
@@ -83,14 +89,92 @@ namespace TimeManagerEngine
 			}
 		}
 
+		/// <summary>
+		/// The click on a map object: an action queued on it is removed; otherwise its default
+		/// action is queued when the player holds the materials and workers can get there.
+		/// </summary>
 		public void ObjectClicked(BaseObject obj)
 		{
-			throw new NotImplementedException();
+			selectedObject = obj;
+			if (obj.currentAction_passive != ActionType.Act_None)
+			{
+				ActionsQueueManager.I.RemoveAction(obj.currentAction_passive, obj);
+				return;
+			}
+			ActionType action = DefaultAction(obj);
+			if (action == ActionType.Act_None)
+			{
+				return;
+			}
+			ResourcesAmount cost = GetResourcesAmountForAction(action, obj);
+			for (var type = ResourceType.Res_Food; type < ResourceType.Res_Worker; type++)
+			{
+				if (Player.I.ResourcesHave[type] < cost[type])
+				{
+					return;
+				}
+			}
+			if (ObjectsManager.I.PathExists(obj, cost))
+			{
+				ActionsQueueManager.I.AddAction(action, obj);
+			}
+		}
+
+		private static ActionType DefaultAction(BaseObject obj)
+		{
+			if (obj.IsResource || obj.IsHall)
+			{
+				return ActionType.Act_Res_Take;
+			}
+			if (obj.IsObstacle || obj.IsGremlin)
+			{
+				return ActionType.Act_Obst_Remove;
+			}
+			if (obj.IsFarm)
+			{
+				return (obj as Farm).restored ? ActionType.Act_Obj_Work : ActionType.Act_Obj_Upgrade;
+			}
+			if (obj.IsHouse || obj.IsWizardHouse || obj.IsFiremanHouse || obj.IsHumoristHouse || GameConsts.IsProductionBuilding(obj.ObjectType))
+			{
+				return GameConsts.GetUpgradeType(obj.ObjectType) != ObjectType.Obj_None ? ActionType.Act_Obj_Upgrade : ActionType.Act_None;
+			}
+			if (obj.IsGardenTree)
+			{
+				return StageAction((int)(obj as GardenTree).state, false);
+			}
+			if (obj.IsChristmasBall)
+			{
+				return StageAction((int)(obj as ChristmasBall).state, false);
+			}
+			if (obj.IsJackLantern)
+			{
+				return StageAction((int)(obj as JackLantern).state, true);
+			}
+			if (obj.IsChristmasTree)
+			{
+				return StageAction((int)(obj as ChristmasTree).state, true);
+			}
+			var mapObject = obj as BaseMapObject;
+			return mapObject != null && !mapObject.restored && !obj.IsObst_Bees ? ActionType.Act_Obj_Build : ActionType.Act_None;
+		}
+
+		/// <summary>
+		/// Stages stone, sprout, tree and (for what is lit) enable: build, upgrade, enable.
+		/// </summary>
+		private static ActionType StageAction(int stage, bool canBeLit)
+		{
+			switch (stage)
+			{
+				case 0: return ActionType.Act_Obj_Build;
+				case 1: return ActionType.Act_Obj_Upgrade;
+				case 2: return canBeLit ? ActionType.Acr_Obj_Enable : ActionType.Act_None;
+				default: return ActionType.Act_None;
+			}
 		}
 
 		public void ResetSelectedObject()
 		{
-			throw new NotImplementedException();
+			selectedObject = null;
 		}
 	}
 }

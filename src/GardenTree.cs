@@ -1,5 +1,3 @@
-using System;
-
 namespace TimeManagerEngine
 {
 	/// <summary>
@@ -18,7 +16,8 @@ namespace TimeManagerEngine
 
 		public void SetState(State newState)
 		{
-			throw new NotImplementedException();
+			state = newState;
+			ShowState(newState.ToString());
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace TimeManagerEngine
 
 		public bool haveFreeWorkers
 		{
-			get { throw new NotImplementedException(); }
+			get { return working && workers.Any(a => a.isAtHome); }
 		}
 
 		/// <summary>
@@ -64,8 +64,13 @@ namespace TimeManagerEngine
 		/// </summary>
 		private ResourcesAmount FreeWorkers()
 		{
+			return Workers(workers.FindAll(a => a.isAtHome).Count);
+		}
+
+		private ResourcesAmount Workers(int count)
+		{
 			var amount = new ResourcesAmount();
-			amount[workerType] = workers.FindAll(a => a.isAtHome).Count;
+			amount[workerType] = count;
 			return amount;
 		}
 
@@ -96,9 +101,27 @@ namespace TimeManagerEngine
 			}
 		}
 
+		/// <summary>
+		/// A free worker leaves for the target: one fewer free worker.
+		/// </summary>
 		public Unit SendWorker(BaseObject target, ActionType action)
 		{
-			throw new NotImplementedException();
+			Unit worker = workers.FirstOrDefault(a => a.isAtHome);
+			Player.I.DecreaseResources(Workers(1), this);
+			worker.currentAction = action;
+			worker.StartRunToWorkObject(target);
+			return worker;
+		}
+
+		/// <summary>
+		/// A worker back home is a free worker again while the house works.
+		/// </summary>
+		public void WorkerCameHome(Unit worker)
+		{
+			if (working)
+			{
+				Player.I.AddResources(Workers(1));
+			}
 		}
 	}
 }

@@ -777,6 +777,12 @@ namespace TimeManagerEngine
             {
                 (obj as Farm).InitFarm();
             }
+
+            // The finished action's reward is granted here, once.
+            if (reward != null)
+            {
+                Player.I.AddResources(reward);
+            }
         }
 
         public void HandleWorkStarted(BaseMapObject obj, ActionType action)

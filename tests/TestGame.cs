@@ -23,6 +23,55 @@ namespace TimeManagerEngine.Tests
 		}
 
 		/// <summary>
+		/// Starts the level and runs it until the background is made and game time runs.
+		/// </summary>
+		public static void Play(int level)
+		{
+			Start(level);
+			Engine.Run(1.1f);
+		}
+
+		public static BaseObject Obj(int id)
+		{
+			return ObjectsManager.I.GetObjectById(id);
+		}
+
+		public static void Click(int id)
+		{
+			Obj(id).GetComponent<tk2dUIItem>().Click();
+			Engine.Frame(0f);
+		}
+
+		/// <summary>
+		/// Runs frames until the condition holds, for at most the given seconds.
+		/// </summary>
+		public static void RunUntil(Func<bool> condition, float seconds = 30f)
+		{
+			for (float t = 0f; !condition() && t < seconds; t += Engine.FrameTime)
+			{
+				Engine.Frame(Engine.FrameTime);
+			}
+			Assert.True(condition());
+		}
+
+		public static void Finish(int id, ActionType action)
+		{
+			ObjectsManager.I.HandleWorkFinished((BaseMapObject)Obj(id), action);
+		}
+
+		public static bool HasChild(BaseObject obj, string name)
+		{
+			for (int i = 0; i < obj.transform.childCount; i++)
+			{
+				if (obj.transform.GetChild(i).name == name)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
 		/// Drops the loaded player, as a restart of the program does.
 		/// </summary>
 		public static void ForgetPlayer()
@@ -32,7 +81,14 @@ namespace TimeManagerEngine.Tests
 
 		public static T Field<T>(object target, string name)
 		{
-			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+			for (Type type = target.GetType(); ; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+				{
+					return (T)field.GetValue(target);
+				}
+			}
 		}
 	}
 }

@@ -1,0 +1,197 @@
+using UnityEngine;
+using Xunit;
+using static TimeManagerEngine.Tests.TestGame;
+
+namespace TimeManagerEngine.Tests
+{
+	public class ResultTests
+	{
+		[Fact]
+		public void TakingAResourceGivesItsRewardAndRemovesIt()
+		{
+			Play(1);
+			BaseObject food = Obj(4);
+			Finish(4, ActionType.Act_Res_Take);
+			Assert.Equal(2, Player.I.ResourcesHave.food);
+			Assert.Null(Obj(4));
+			Engine.Run(0.2f);
+			Assert.True(food == null);
+		}
+
+		[Fact]
+		public void ProductsComeOneAtATimeAndGiveTheirMakersReward()
+		{
+			Play(5);
+			var mill = (ProductionBuilding)Obj(3);
+			Engine.Run(10.1f);
+			Obstacle product = mill.product;
+			Assert.Equal(ObjectType.Res_Food, product.ObjectType);
+			Assert.Equal(ObjectType.Obj_Mill01, product.creator);
+			Engine.Run(10.1f);
+			Assert.Same(product, mill.product);
+
+			Finish(product.ObjectID, ActionType.Act_Res_Take);
+			Assert.Equal(2, Player.I.ResourcesHave.food);
+			Engine.Run(10.2f);
+			Assert.NotSame(product, mill.product);
+			Assert.NotNull(mill.product);
+		}
+
+		[Fact]
+		public void ARestoredAltarMakesProductsWithTheAltarReward()
+		{
+			Play(15);
+			var altar = (Altar)Obj(7);
+			Engine.Run(10.1f);
+			Assert.Null(altar.product);
+			Finish(7, ActionType.Act_Obj_Build);
+			Engine.Run(10.1f);
+			Finish(altar.product.ObjectID, ActionType.Act_Res_Take);
+			Assert.Equal(2 + 2, Player.I.ResourcesHave.gem);
+		}
+
+		[Fact]
+		public void RemovedObstaclesGoButAFernStays()
+		{
+			Play(14);
+			PathPoint lilyPoint = Obj(7).ObjectPathPoint;
+			Assert.NotNull(AnimationsLibsManager.I.GetSpriteAnimationForObj(Obj(7)));
+			Assert.Null(AnimationsLibsManager.I.GetSpriteAnimationForObj(Obj(8)));
+			Finish(7, ActionType.Act_Obst_Remove);
+			Finish(8, ActionType.Act_Obst_Remove);
+			Assert.Null(Obj(7));
+			Assert.False(lilyPoint.IsObstaclePoint);
+			Assert.Equal(ObjectType.Obst_Fern01, Obj(8).ObjectType);
+		}
+
+		[Fact]
+		public void DemolishLeavesABuildingPlaceWithTheSameId()
+		{
+			Play(5);
+			Finish(3, ActionType.Act_Obj_Demolish);
+			Assert.IsType<BuildingArea>(Obj(3));
+			Assert.Equal(ObjectType.Obj_BuildingPlace, Obj(3).ObjectType);
+		}
+
+		[Fact]
+		public void AnUpgradedHouseKeepsItsWorkersAndAddsTheNewLevels()
+		{
+			Play(1);
+			Unit worker = ((House)Obj(1)).workers[0];
+			Finish(1, ActionType.Act_Obj_Upgrade);
+			var house = (House)Obj(1);
+			Assert.Equal(ObjectType.Obj_House02, house.ObjectType);
+			Assert.Same(worker, house.workers[0]);
+			Assert.Equal(2, house.workers.Count);
+			Assert.Equal(2, Player.I.ResourcesHave.worker);
+			Assert.Equal(1, Player.I.WorkerFullCount);
+			Engine.Run(0.1f);
+			Assert.True(worker != null);
+		}
+
+		[Fact]
+		public void AnUpgradedProductionBuildingKeepsItsProduct()
+		{
+			Play(5);
+			Engine.Run(10.1f);
+			Obstacle product = ((ProductionBuilding)Obj(3)).product;
+			Finish(3, ActionType.Act_Obj_Upgrade);
+			var mill = (ProductionBuilding)Obj(3);
+			Assert.Equal(ObjectType.Obj_Mill02, mill.ObjectType);
+			Assert.Same(product, mill.product);
+			Engine.Run(0.1f);
+			Assert.True(product != null);
+		}
+
+		[Fact]
+		public void BuildingOnABuildingPlaceMakesItsBuilding()
+		{
+			Play(1);
+			Finish(6, ActionType.Act_Obj_Build);
+			Assert.Equal(ObjectType.Obj_Sawmill01, Obj(6).ObjectType);
+			Assert.Equal(7, Player.I.ResourcesHave.wood);
+
+			Play(6);
+			Finish(4, ActionType.Act_Obj_Build);
+			var house = (House)Obj(4);
+			Assert.Equal(ObjectType.Obj_HumoristHouse01, house.ObjectType);
+			Assert.Equal(1, Player.I.ResourcesHave.humorist);
+			Assert.Equal(1, Player.I.HumoristFullCount);
+			Assert.Equal(4, Player.I.ResourcesHave.food);
+		}
+
+		[Fact]
+		public void EachRestorableObjectIsRestoredByItsBuild()
+		{
+			var restorables = new[] { new[] { 3, 2 }, new[] { 13, 5 }, new[] { 13, 7 }, new[] { 14, 3 }, new[] { 14, 4 }, new[] { 14, 5 }, new[] { 14, 6 },
+				new[] { 15, 6 }, new[] { 15, 8 }, new[] { 16, 6 }, new[] { 16, 7 }, new[] { 17, 2 } };
+			foreach (int[] levelAndId in restorables)
+			{
+				if (Player.I.CurrentLevel != levelAndId[0] || ObjectsManager.I == null)
+				{
+					Play(levelAndId[0]);
+				}
+				Finish(levelAndId[1], ActionType.Act_Obj_Build);
+				Assert.True(((BaseMapObject)Obj(levelAndId[1])).restored, Obj(levelAndId[1]).ObjectType + " is not restored");
+				Assert.EndsWith("_restored", Obj(levelAndId[1]).GetComponent<tk2dBaseSprite>().spriteName);
+			}
+		}
+
+		[Fact]
+		public void StagedObjectsGrowAndLightUp()
+		{
+			Play(17);
+			var lantern = (JackLantern)Obj(3);
+			Finish(3, ActionType.Act_Obj_Build);
+			Assert.Equal(JackLantern.State.sprout, lantern.state);
+			Finish(3, ActionType.Act_Obj_Upgrade);
+			Assert.Equal(JackLantern.State.tree, lantern.state);
+			Finish(3, ActionType.Acr_Obj_Enable);
+			Assert.Equal(JackLantern.State.enable, lantern.state);
+
+			Play(18);
+			var tree = (ChristmasTree)Obj(2);
+			Finish(2, ActionType.Act_Obj_Build);
+			Finish(2, ActionType.Act_Obj_Upgrade);
+			Finish(2, ActionType.Act_Obj_Build);
+			Assert.Equal(ChristmasTree.State.enable, tree.state);
+
+			Play(13);
+			var garden = (GardenTree)Obj(6);
+			Finish(6, ActionType.Act_Obj_Build);
+			Assert.Equal(GardenTree.State.sprout, garden.state);
+			Finish(6, ActionType.Act_Obj_Upgrade);
+			Assert.Equal(GardenTree.State.tree, garden.state);
+
+			Play(6);
+			var ball = (ChristmasBall)Obj(10);
+			Finish(10, ActionType.Act_Obj_Build);
+			Finish(10, ActionType.Act_Obj_Upgrade);
+			Assert.Equal(ChristmasBall.State.tree, ball.state);
+		}
+
+		[Fact]
+		public void RestoredBeehivesSendTheirBeesAway()
+		{
+			Play(6);
+			BaseObject bees = Obj(3);
+			Finish(2, ActionType.Act_Obj_Build);
+			Assert.False(bees.gameObject.activeSelf);
+			Assert.Null(Obj(3));
+			Engine.Run(0.6f);
+			Assert.True(bees == null);
+		}
+
+		[Fact]
+		public void ARestoredFarmIsWorkedForFood()
+		{
+			Play(2);
+			var farm = (Farm)Obj(6);
+			Finish(6, ActionType.Act_Obj_Upgrade);
+			Assert.True(farm.restored);
+			Finish(6, ActionType.Act_Obj_Work);
+			Assert.Equal(3, Player.I.ResourcesHave.food);
+			Assert.Equal(1, farm.harvests);
+		}
+	}
+}
