@@ -38,7 +38,10 @@ namespace TimeManagerEngine.Example
 			Add<HexGrid>(scene, "HexGrid");
 			Add<EnvironmentManager>(scene, "EnvironmentManager");
 			Add<EffectManager>(scene, "EffectManager");
-			Add<GameGUIManager>(scene, "GameGUIManager");
+			var gui = Add<GameGUIManager>(scene, "GameGUIManager");
+			gui.uiBlocker = new GameObject("UIBlocker");
+			gui.uiBlocker.transform.parent = gui.transform;
+			gui.uiBlocker.SetActive(false);
 			Add<TimerPanel>(scene, "TimerPanel").transform.position = new Vector3(100f, 700f, -50f);
 			Add<AchievementManager>(scene, "AchievementManager").panel = Add<GameAchievementPanel>(scene, "GameAchievementPanel");
 			var queue = Add<ActionsQueueManager>(scene, "ActionsQueueManager");

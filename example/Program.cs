@@ -10,7 +10,7 @@ namespace TimeManagerEngine.Example
 	/// </summary>
 	public static class Program
 	{
-		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, level N, show, quit.";
+		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, boost TYPE, level N, show, quit.";
 
 		public static void Main()
 		{
@@ -54,6 +54,10 @@ namespace TimeManagerEngine.Example
 					GameObject.Find(words[1]).GetComponent<tk2dUIItem>().Click();
 					Engine.Frame(0f);
 					return "pressed " + words[1] + "\n";
+				case "boost":
+					BoostsManager.I.UseBoost((BoostsManager.BoostType)Enum.Parse(typeof(BoostsManager.BoostType), words[1], true));
+					Engine.Frame(0f);
+					return Boosts();
 				case "level":
 					Player.I.CurrentLevel = int.Parse(words[1]);
 					GameScene.Load();
@@ -73,7 +77,10 @@ namespace TimeManagerEngine.Example
 		{
 			var text = new StringBuilder();
 			text.AppendFormat(CultureInfo.InvariantCulture, "level {0}, game time {1:0.0}\n", Player.I.CurrentLevel, AppTimer.I.gameTime);
+			text.AppendFormat(CultureInfo.InvariantCulture, "level time {0:0.0}, stars {1}, stars of levels {2}\n",
+				UnityEngine.Object.FindObjectOfType<TimerPanel>().levelTime, Player.I.currStarsAmount, string.Join(" ", Player.I.levelStars));
 			text.AppendLine("resources: " + Player.I.ResourcesHave);
+			text.Append(Boosts());
 			for (int i = 0; i < TaskManager.I.taskType.Length; i++)
 			{
 				text.AppendFormat("task {0}: {1}/{2}\n", (TaskType)TaskManager.I.taskType[i], TaskManager.I.taskHaveAmount[i], TaskManager.I.taskAmount[i]);
@@ -96,7 +103,27 @@ namespace TimeManagerEngine.Example
 					house.workers.ForEach(a => text.AppendLine(Worker(a)));
 				}
 			}
+			var trophies = new StringBuilder("trophies:");
+			foreach (AchievementType type in Enum.GetValues(typeof(AchievementType)))
+			{
+				if (Player.I.achievements[(int)type] > 0)
+				{
+					trophies.Append(" " + type);
+				}
+			}
+			text.AppendLine(trophies.ToString());
 			return text.ToString();
+		}
+
+		private static string Boosts()
+		{
+			var text = new StringBuilder("boosts:");
+			foreach (BoostsManager.Boost boost in BoostsManager.I.boosts.Values)
+			{
+				text.AppendFormat(CultureInfo.InvariantCulture, " {0} {1}", boost.type,
+					boost.isActive ? "active" : boost.isReadyToUse ? "ready" : string.Format(CultureInfo.InvariantCulture, "in {0:0.0}", boost.RemainingCooldownTime));
+			}
+			return text.AppendLine().ToString();
 		}
 
 		private static string Worker(Unit unit)

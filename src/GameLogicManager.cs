@@ -42,6 +42,30 @@ namespace TimeManagerEngine
 			BackTextureManager.I.StartCreatingTexture();
 			AudioManager.I.PlayGameMusic();
 			StartCoroutine(StartGameTime());
+			// Subscribed here, after every Awake, so AchievementManager has the event first.
+			TaskManager.I.event_tasksCompleted += LevelCompleted;
+		}
+
+		public override void DoDestroy()
+		{
+			if (TaskManager.Inited)
+			{
+				TaskManager.I.event_tasksCompleted -= LevelCompleted;
+			}
+			base.DoDestroy();
+		}
+
+		/// <summary>
+		/// Keeps the better of the level's old and new stars, moves on to the next level, stops the
+		/// houses' work and saves.
+		/// </summary>
+		private void LevelCompleted()
+		{
+			int index = Player.I.CurrentLevel - 1;
+			Player.I.levelStars[index] = Math.Max(Player.I.levelStars[index], Player.I.currStarsAmount);
+			Player.I.CurrentLevel = Math.Min(Player.I.CurrentLevel + 1, Player.LevelsCount);
+			ObjectsManager.I.DeInitHouses();
+			Player.I.Save();
 		}
 
 		/// <summary>

@@ -1,10 +1,13 @@
-
 namespace TimeManagerEngine
 {
 	/// <summary>
-	/// A gremlin: an enemy that a worker removes.
+	/// A gremlin: an enemy that the first worker to arrive removes.
 	/// </summary>
 	public class Gremlin : BaseObject
 	{
+		protected override void WorkFinished(ActionType action)
+		{
+			EnemyManager.I.GremlinRemoved(this);
+		}
 	}
 }

@@ -125,11 +125,12 @@ namespace TimeManagerEngine.Tests
 		{
 			var restorables = new[] { new[] { 3, 2 }, new[] { 13, 5 }, new[] { 13, 7 }, new[] { 14, 3 }, new[] { 14, 4 }, new[] { 14, 5 }, new[] { 14, 6 },
 				new[] { 15, 6 }, new[] { 15, 8 }, new[] { 16, 6 }, new[] { 16, 7 }, new[] { 17, 2 } };
+			int level = 0;
 			foreach (int[] levelAndId in restorables)
 			{
-				if (Player.I.CurrentLevel != levelAndId[0] || ObjectsManager.I == null)
+				if (level != levelAndId[0])
 				{
-					Play(levelAndId[0]);
+					Play(level = levelAndId[0]);
 				}
 				Finish(levelAndId[1], ActionType.Act_Obj_Build);
 				Assert.True(((BaseMapObject)Obj(levelAndId[1])).restored, Obj(levelAndId[1]).ObjectType + " is not restored");
