@@ -53,6 +53,8 @@ namespace TimeManagerEngine.Example
 			backgroundItem.sendMessageTarget = objects.gameObject;
 			backgroundItem.SendMessageOnClickMethodName = "OnBGColliderClicked";
 
+			Inspector.Set(Add<TutorialsManager>(scene, "TutorialsManager"), "implementationsPrefabsDescriptions", Tutorials());
+
 			var mainCamera = Add<tk2dCamera>(scene, "MainCamera");
 			mainCamera.gameObject.AddComponent<Camera>();
 			var background = Add<BackTextureManager>(scene, "BackTextureManager");
@@ -220,6 +222,99 @@ namespace TimeManagerEngine.Example
 			worker.ico_res = GameObject.CreatePrefab("ico_res", go.transform).AddComponent<tk2dBaseSprite>();
 			GameObject.CreatePrefab("animation", go.transform).AddComponent<WorkerAnimationEvents>().target = worker;
 			return go;
+		}
+
+		/// <summary>
+		/// One tutorial a tutorial level. A step is a list of buttons, each "name handler place":
+		/// the place is a map object's id, or x,y; the button lies over it, in front of it.
+		/// </summary>
+		private static TutorialsManager.ImplementationPrefabDescription[] Tutorials()
+		{
+			GameObject tutorial3 = Tutorial<TutorialImplementation03>(
+				new[] { "Pavilion OnActionPavilionButton_Clicked 2" },
+				new[] { "Resource1 OnActionRes1Button_Clicked 3", "Resource2 OnActionRes2Button_Clicked 4" });
+			Inspector.Set(tutorial3.GetComponent<TutorialImplementation03>(), "arrowTimer", GameObject.CreatePrefab("ArrowTimer", tutorial3.transform.GetChild(0)));
+
+			GameObject tutorial12 = Tutorial<TutorialImplementation12>(
+				new string[0],
+				new[] { "GremlinsOK OnActionOKButton_Clicked 0" },
+				new[] { "Tip OnTip_clicked 200,400" },
+				new[] { "GremlinOK OnActionOKButton_Clicked 0" });
+			Transform tip = tutorial12.transform.GetChild(2).GetChild(0);
+			Inspector.Set(tutorial12.GetComponent<TutorialImplementation12>(), "tip", tip);
+			Inspector.Set(tutorial12.GetComponent<TutorialImplementation12>(), "arrow", GameObject.CreatePrefab("Arrow", tip).transform);
+
+			return new[]
+			{
+				Description(2, Tutorial<TutorialImplementation02>(
+					new[] { "Food1 OnResource1Button_Clicked 2", "FoodChain OnResourceChain_Clicked 4" },
+					new[] { "Wood OnResource2Button_Clicked 3" },
+					new[] { "BuildingArea OnBuildingArea_Clicked 5" },
+					new[] { "Food2 OnResource3Button_Clicked 4" },
+					new[] { "Farm OnRepairFarm_Clicked 6" },
+					new[] { "Product HandleRes2Clicked 660,650", "FarmWork HandleRes2Clicked 6" },
+					new[] { "House HandleButtonAndHide 1" },
+					new[] { "OK HandleButtonOKAndHide 0" })),
+				Description(3, tutorial3),
+				Description(4, Tutorial<TutorialImplementation04>(
+					new[] { "Queue OnActionQueueButton_Clicked 5" },
+					new[] { "Queue2 OnActionQueueButton_Clicked 2" },
+					new[] { "Dequeue OnActionDequeuButton_Clicked 2" })),
+				Description(6, Tutorial<TutorialImplementation06>(
+					new[] { "Beehive OnTutorialButton_ClickedFromBeehive 2" },
+					new[] { "HumoristHouse OnTutorialButton_ClickedFromHumoristHouse 4" },
+					new[] { "Sawmill OnTutorialButton_ClickedFromSawmill 5" },
+					new[] { "HumoristOK OnTutorialButton_ClickedFromHumoristHouse2 4" },
+					new string[0],
+					new[] { "Sleepyhead OnTutorialButton_ClickedSleepyhead 7" })),
+				Description(7, Tutorial<TutorialImplementation07>(
+					new[] { "Food OnTutorialButton_Clicked 2" },
+					new string[0])),
+				Description(8, Tutorial<TutorialImplementation08>(
+					new[] { "OK OnActionOkButton_Clicked 0" },
+					new[] { "Market OnActionMarketButton_Clicked 2" })),
+				Description(9, Tutorial<TutorialImplementation09>(
+					new[] { "Queue1 OnActionQueueButton_Clicked 2", "Queue2 OnActionQueueButton_Clicked 3", "Queue3 OnActionQueueButton_Clicked 4" },
+					new[] { "Dequeue OnActionDequeuButton_Clicked 4" })),
+				Description(10, Tutorial<TutorialImplementation10>(
+					new[] { "Hall OnHallBtn_clicked 2" })),
+				Description(12, tutorial12),
+				Description(14, Tutorial<TutorialImplementation14>(
+					new[] { "OK OnActionOKButton_Clicked 0" })),
+				Description(19, Tutorial<TutorialImplementation19>(
+					new[] { "OK OnActionOKButton_Clicked 0" })),
+			};
+		}
+
+		private static TutorialsManager.ImplementationPrefabDescription Description(int level, GameObject prefab)
+		{
+			return new TutorialsManager.ImplementationPrefabDescription { targetLevel = level, targetPrefab = prefab };
+		}
+
+		private static GameObject Tutorial<T>(params string[][] steps) where T : TutorialImplementation, new()
+		{
+			GameObject root = GameObject.CreatePrefab(typeof(T).Name);
+			root.AddComponent<T>();
+			for (int i = 0; i < steps.Length; i++)
+			{
+				GameObject step = GameObject.CreatePrefab("Step" + i, root.transform);
+				step.SetActive(false);
+				foreach (string button in steps[i])
+				{
+					string[] words = button.Split(' ');
+					string[] place = words[2].Split(',');
+					int id = int.Parse(place[0]);
+					// The level files place object N on x = 200 * ((N + 1) / 2), y = 650 for odd N
+					// and 150 for even N. The tutorial stands at z = -10, the map at about 0.
+					var position = place.Length == 2 ? new Vector3(id, int.Parse(place[1]), -90f)
+						: new Vector3(200 * ((id + 1) / 2), id % 2 == 1 ? 650 : 150, -90f);
+					var item = GameObject.CreatePrefab(words[0], step.transform).AddComponent<tk2dUIItem>();
+					item.transform.localPosition = position;
+					item.sendMessageTarget = root;
+					item.SendMessageOnClickMethodName = words[1];
+				}
+			}
+			return root;
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace TimeManagerEngine.Example
 	/// </summary>
 	public static class Program
 	{
-		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, boost TYPE, level N, show, quit.";
+		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, boost TYPE, level N, tutorial on|off, show, quit.";
 
 		public static void Main()
 		{
@@ -47,17 +47,31 @@ namespace TimeManagerEngine.Example
 					Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 					return "game time " + AppTimer.I.gameTime.ToString("0.0", CultureInfo.InvariantCulture) + "\n";
 				case "click":
+					if (GameGUIManager.I.uiBlocker.activeSelf)
+					{
+						return "the map is blocked: press the tutorial's button\n";
+					}
 					ObjectsManager.I.GetObjectById(int.Parse(words[1])).GetComponent<tk2dUIItem>().Click();
 					Engine.Frame(0f);
 					return Show();
 				case "press":
-					GameObject.Find(words[1]).GetComponent<tk2dUIItem>().Click();
+					GameObject button = GameObject.Find(words[1]);
+					if (button == null)
+					{
+						return "no button " + words[1] + " is shown\n";
+					}
+					button.GetComponent<tk2dUIItem>().Click();
 					Engine.Frame(0f);
 					return "pressed " + words[1] + "\n";
 				case "boost":
 					BoostsManager.I.UseBoost((BoostsManager.BoostType)Enum.Parse(typeof(BoostsManager.BoostType), words[1], true));
 					Engine.Frame(0f);
 					return Boosts();
+				case "tutorial":
+					Player.I.TutorialEnabled = words[1] == "on";
+					Engine.Frame(0f);
+					Engine.Frame(0f);
+					return Show();
 				case "level":
 					Player.I.CurrentLevel = int.Parse(words[1]);
 					GameScene.Load();
@@ -112,7 +126,28 @@ namespace TimeManagerEngine.Example
 				}
 			}
 			text.AppendLine(trophies.ToString());
+			var tutorial = UnityEngine.Object.FindObjectOfType<TutorialImplementation>();
+			if (tutorial != null)
+			{
+				bool finished = tutorial.currentStep >= tutorial.transform.childCount;
+				Transform step = finished ? null : tutorial.transform.GetChild(tutorial.currentStep);
+				text.AppendFormat("tutorial {0}: {1}\n", tutorial.GetType().Name, finished ? "finished" : string.Format("step {0} of {1}{2}{3}",
+					tutorial.currentStep + 1, tutorial.transform.childCount, step.gameObject.activeSelf ? ", shown, buttons:" : ", hidden", Buttons(step)));
+			}
 			return text.ToString();
+		}
+
+		private static string Buttons(Transform step)
+		{
+			var names = new StringBuilder();
+			for (int i = 0; step.gameObject.activeSelf && i < step.childCount; i++)
+			{
+				if (step.GetChild(i).GetComponent<tk2dUIItem>() != null)
+				{
+					names.Append(" " + step.GetChild(i).name);
+				}
+			}
+			return names.ToString();
 		}
 
 		private static string Boosts()

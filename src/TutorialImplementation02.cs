@@ -56,7 +56,7 @@ public class TutorialImplementation02 : TutorialImplementation {
 
 	/// <summary>
 	/// The House may spawn after this tutorial, so polling goes on frame by frame until one exists;
-	/// the worker is then taken as the first in the house.
+	/// the worker is then taken as the first in the house, and the house's upgrade is watched.
 	/// </summary>
 	IEnumerator Start() {
 		cachedHouse = null;
@@ -66,6 +66,8 @@ public class TutorialImplementation02 : TutorialImplementation {
 		}
 		cachedWorker = cachedHouse.workers[0] as Worker;
 		cachedBuildingArea = FindObjectOfType<BuildingArea>();
+		cachedHouse.workFinished_event += HandleHouseWasUpgradedEvent;
+		houseWasUpgradedEventAssociated = true;
 	}
 
 	/// <summary>

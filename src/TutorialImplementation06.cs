@@ -63,15 +63,20 @@ public class TutorialImplementation06 : TutorialImplementation {
 	
 
 	/// <summary>
-	/// Beehive and HumoristHouse restorations each advance one step; the combined step needs both
-	/// flags and is shown only once.
+	/// Beehive and HumoristHouse restorations each advance one step and the HumoristHouse and
+	/// WizardHouse restorations set their flags; the combined step needs the HumoristHouse and
+	/// Sawmill flags and is shown only once.
 	/// </summary>
 	private void HandleRestoreObject( BaseObject obj ) {
 		if( obj.ObjectType == ObjectType.Obj_Behives ) {
 			Next();
 		}
 		if( obj.ObjectType == ObjectType.Obj_HumoristHouse01 ) {
+			isHumoristHouseRestored = true;
 			Next();
+		}
+		if( obj.ObjectType == ObjectType.Obj_WizardHouse01 ) {
+			isWizardHouseRestored = true;
 		}
 		if( obj.ObjectType == ObjectType.Obj_Sawmill01 ) {
 			isSawmillRestored = true;
@@ -99,6 +104,7 @@ public class TutorialImplementation06 : TutorialImplementation {
 		if(GameLogicManager.Inited) {
 			GameLogicManager.I.event_afterObjectCreated -= HandleRestoreObject;
 		}
+		Player.I.event_resourcesAmountChanged -= OnResourcesAmountChangedHandler;
 	}
 
 }

@@ -191,7 +191,7 @@ namespace TimeManagerEngine.Tests
 			int destroyed = 0;
 			EnemyManager.I.gremlinWasCreated_event += a => created = a;
 			EnemyManager.I.gremlinWasDestroied_event += () => destroyed++;
-			Engine.Run(14.7f);
+			Engine.Run(44.7f);
 			Assert.Null(created);
 			Engine.Run(0.3f);
 			Assert.NotNull(created);
