@@ -28,8 +28,10 @@ namespace TimeManagerEngine.Tests
 		{
 			TestGame.Start();
 			var oldManager = ObjectsManager.I;
+			var audio = AudioManager.I;
 			string shown = Command("level", "5");
 			Assert.True(oldManager == null);
+			Assert.Same(audio, AudioManager.I);
 			Assert.Contains("level 5,", shown);
 			Assert.Contains("#6 Obst_Bridge01", shown);
 			Assert.DoesNotContain("Obst_Swamp01", shown);

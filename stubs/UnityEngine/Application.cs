@@ -9,8 +9,6 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		LinuxPlayer,
-		WindowsPlayer,
-		OSXPlayer,
 		Android,
 		IPhonePlayer
 	}

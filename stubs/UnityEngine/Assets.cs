@@ -57,25 +57,22 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		public readonly int depth;
-
 		/// <summary>
 		/// Stand-in only: how many camera renders went into this texture.
 		/// </summary>
 		public int renderCount { get; internal set; }
 
-		public bool created { get; private set; }
-
 		public RenderTexture(int width, int height, int depth)
 		{
 			this.width = width;
 			this.height = height;
-			this.depth = depth;
 		}
 
+		/// <summary>
+		/// Nothing to make on the GPU here.
+		/// </summary>
 		public bool Create()
 		{
-			created = true;
 			return true;
 		}
 	}

@@ -27,11 +27,6 @@ namespace UnityEngine
 		{
 			return owner.GetComponent<T>();
 		}
-
-		public void SendMessage(string methodName, object value = null)
-		{
-			owner.SendMessage(methodName, value);
-		}
 	}
 
 	public class Behaviour : Component
@@ -56,7 +51,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
+		internal bool isActiveAndEnabled
 		{
 			get { return m_Enabled && gameObject.activeInHierarchy; }
 		}
@@ -134,7 +129,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root
+		internal Transform root
 		{
 			get { return parentValue == null ? this : parentValue.root; }
 		}

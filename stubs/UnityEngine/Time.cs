@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public static float deltaTime { get; internal set; }
 
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 	}
 
 	public class YieldInstruction
