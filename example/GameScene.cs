@@ -80,7 +80,7 @@ namespace TimeManagerEngine.Example
 			globals.SetActive(false);
 			globals.AddComponent<ProjectSettings>();
 			globals.AddComponent<AppTimer>();
-			Inspector.Set(globals.AddComponent<AnimationsLibsManager>(), "waterlilySpriteAnimation", new tk2dSpriteAnimation());
+			Inspector.Set(globals.AddComponent<AnimationsLibsManager>(), "waterlilySpriteAnimation", new tk2dSpriteAnimation { name = "waterlily" });
 			globals.AddComponent<BackgroundRenderTexture>().backMaterial = new Material();
 			var sounds = new List<AudioClipEntity>();
 			foreach (AudioClipId id in Enum.GetValues(typeof(AudioClipId)))
@@ -122,6 +122,7 @@ namespace TimeManagerEngine.Example
 			objects.prefabs_quarries = Producers("quarry", ObjectType.Res_Stone);
 			objects.prefabs_mines = Producers("mine", ObjectType.Res_Gem);
 			objects.prefab_obstacle = Prefab<Obstacle>("obstacle");
+			objects.prefab_obstacle.AddComponent<tk2dSpriteAnimator>();
 			objects.prefab_buildingArea = Prefab<BuildingArea>("buildingArea");
 			objects.prefab_farm = Prefab<Farm>("farm");
 			objects.prefab_lantern = Prefab<Lantern>("lantern");
@@ -207,7 +208,8 @@ namespace TimeManagerEngine.Example
 		}
 
 		/// <summary>
-		/// A worker with its three tools, its reward icon and the receiver of its animation events.
+		/// A worker with its three tools, its reward icon, and its animation clips with the receiver of
+		/// their events.
 		/// </summary>
 		private static GameObject WorkerPrefab()
 		{
@@ -220,8 +222,27 @@ namespace TimeManagerEngine.Example
 			worker.hummerEffectTransform = worker.hammer.transform;
 			worker.axeEffectTransform = worker.axe.transform;
 			worker.ico_res = GameObject.CreatePrefab("ico_res", go.transform).AddComponent<tk2dBaseSprite>();
-			GameObject.CreatePrefab("animation", go.transform).AddComponent<WorkerAnimationEvents>().target = worker;
+			GameObject animation = GameObject.CreatePrefab("animation", go.transform);
+			animation.AddComponent<WorkerAnimationEvents>().target = worker;
+			var clips = animation.AddComponent<Animation>();
+			foreach (string clip in new[] { "idle", "walk", "work", "Hammer Spawn_AxeEffect", "Pick Spawn_PickEffect", "Hammer_2 Spawn_HummerEffect", "take Spawn_TakeEffect" })
+			{
+				clips.AddClip(Clip(clip.Split(' ')), clip.Split(' ')[0]);
+			}
 			return go;
+		}
+
+		/// <summary>
+		/// A blank clip; a tool's clip sends its event halfway through.
+		/// </summary>
+		private static AnimationClip Clip(string[] nameAndEvent)
+		{
+			var clip = new AnimationClip { name = nameAndEvent[0] };
+			if (nameAndEvent.Length > 1)
+			{
+				clip.AddEvent(new AnimationEvent { time = 0.5f, functionName = nameAndEvent[1] });
+			}
+			return clip;
 		}
 
 		/// <summary>
@@ -247,7 +268,7 @@ namespace TimeManagerEngine.Example
 			return new[]
 			{
 				Description(2, Tutorial<TutorialImplementation02>(
-					new[] { "Food1 OnResource1Button_Clicked 2", "FoodChain OnResourceChain_Clicked 4" },
+					new[] { "Food1 OnResource1Button_Clicked 2", "FoodChain OnResourceChain_Clicked 7" },
 					new[] { "Wood OnResource2Button_Clicked 3" },
 					new[] { "BuildingArea OnBuildingArea_Clicked 5" },
 					new[] { "Food2 OnResource3Button_Clicked 4" },
@@ -264,8 +285,8 @@ namespace TimeManagerEngine.Example
 					new[] { "Beehive OnTutorialButton_ClickedFromBeehive 2" },
 					new[] { "HumoristHouse OnTutorialButton_ClickedFromHumoristHouse 4" },
 					new[] { "Sawmill OnTutorialButton_ClickedFromSawmill 5" },
-					new[] { "HumoristOK OnTutorialButton_ClickedFromHumoristHouse2 4" },
 					new string[0],
+					new[] { "HumoristOK OnTutorialButton_ClickedFromHumoristHouse2 4" },
 					new[] { "Sleepyhead OnTutorialButton_ClickedSleepyhead 7" })),
 				Description(7, Tutorial<TutorialImplementation07>(
 					new[] { "Food OnTutorialButton_Clicked 2" },
@@ -312,6 +333,7 @@ namespace TimeManagerEngine.Example
 					item.transform.localPosition = position;
 					item.sendMessageTarget = root;
 					item.SendMessageOnClickMethodName = words[1];
+					item.gameObject.AddComponent<ButtonSound>();
 				}
 			}
 			return root;

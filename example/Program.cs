@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -10,7 +12,14 @@ namespace TimeManagerEngine.Example
 	/// </summary>
 	public static class Program
 	{
-		private const string Commands = "Commands: wait SECONDS, click ID, press NAME, boost TYPE, level N, tutorial on|off, show, quit.";
+		private const string Commands = "Commands: wait SECONDS, click ID, demolish ID, press NAME, boost TYPE, level N, tutorial on|off, show, quit.";
+
+		private static readonly List<string> heard = new List<string>();
+
+		static Program()
+		{
+			AudioSource.Played += source => heard.Add(source.clip.name);
+		}
 
 		public static void Main()
 		{
@@ -39,7 +48,21 @@ namespace TimeManagerEngine.Example
 			}
 		}
 
+		/// <summary>
+		/// Runs the command; what it prints ends with the sounds played meanwhile.
+		/// </summary>
 		public static string Run(string[] words)
+		{
+			heard.Clear();
+			string text = Command(words);
+			if (heard.Count > 0)
+			{
+				text += "sounds: " + string.Join(", ", heard.GroupBy(a => a).Select(a => a.Count() > 1 ? a.Key + " x" + a.Count() : a.Key)) + "\n";
+			}
+			return text;
+		}
+
+		private static string Command(string[] words)
 		{
 			switch (words[0])
 			{
@@ -47,11 +70,26 @@ namespace TimeManagerEngine.Example
 					Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 					return "game time " + AppTimer.I.gameTime.ToString("0.0", CultureInfo.InvariantCulture) + "\n";
 				case "click":
-					if (GameGUIManager.I.uiBlocker.activeSelf)
+				case "demolish":
+					BaseObject obj = ObjectsManager.I.GetObjectById(int.Parse(words[1]));
+					string refusal = Refusal(obj, words[1]);
+					if (refusal != null)
 					{
-						return "the map is blocked: press the tutorial's button\n";
+						return refusal;
 					}
-					ObjectsManager.I.GetObjectById(int.Parse(words[1])).GetComponent<tk2dUIItem>().Click();
+					if (words[0] == "click")
+					{
+						obj.GetComponent<tk2dUIItem>().Click();
+					}
+					else if (obj.IsHouse || obj.IsWizardHouse || obj.IsFiremanHouse || obj.IsHumoristHouse || GameConsts.IsProductionBuilding(obj.ObjectType))
+					{
+						// The missing GUI's demolish button: the same checks as a click.
+						GameLogicManager.I.TryAddAction(ActionType.Act_Obj_Demolish, obj);
+					}
+					else
+					{
+						return "#" + words[1] + " is no house or production building\n";
+					}
 					Engine.Frame(0f);
 					return Show();
 				case "press":
@@ -84,12 +122,33 @@ namespace TimeManagerEngine.Example
 		}
 
 		/// <summary>
+		/// Why a tap on the object does nothing, or null when it reaches the object.
+		/// </summary>
+		private static string Refusal(BaseObject obj, string id)
+		{
+			if (obj == null)
+			{
+				return "no object has the id " + id + "\n";
+			}
+			if (GameGUIManager.I.uiBlocker.activeSelf)
+			{
+				return GameGUIManager.I.IsLevelEnded ? "the level is complete: the map is blocked until the next level loads\n" : "the map is blocked: press the tutorial's button\n";
+			}
+			SphereCollider collider = obj.GetComponent<SphereCollider>();
+			return collider != null && !collider.enabled ? "#" + id + " can't be tapped now\n" : null;
+		}
+
+		/// <summary>
 		/// The level, time, resources, goals, and each map object with its state, queued action
 		/// and workers.
 		/// </summary>
 		public static string Show()
 		{
 			var text = new StringBuilder();
+			if (GameGUIManager.I.IsLevelEnded)
+			{
+				text.AppendLine("level complete: play has stopped; `level N` plays the next level");
+			}
 			text.AppendFormat(CultureInfo.InvariantCulture, "level {0}, game time {1:0.0}\n", Player.I.CurrentLevel, AppTimer.I.gameTime);
 			text.AppendFormat(CultureInfo.InvariantCulture, "level time {0:0.0}, stars {1}, stars of levels {2}\n",
 				UnityEngine.Object.FindObjectOfType<TimerPanel>().levelTime, Player.I.currStarsAmount, string.Join(" ", Player.I.levelStars));
@@ -106,6 +165,11 @@ namespace TimeManagerEngine.Example
 				{
 					text.Append(", queued " + obj.currentAction_passive);
 				}
+				var animator = obj.GetComponent<tk2dSpriteAnimator>();
+				if (animator != null && animator.Playing)
+				{
+					text.Append(", plays " + animator.Library.name);
+				}
 				var house = obj as House;
 				if (house != null)
 				{
@@ -116,6 +180,10 @@ namespace TimeManagerEngine.Example
 				{
 					house.workers.ForEach(a => text.AppendLine(Worker(a)));
 				}
+			}
+			for (int i = 0; i < EffectManager.I.transform.childCount; i++)
+			{
+				text.AppendLine("effect " + EffectManager.I.transform.GetChild(i).name);
 			}
 			var trophies = new StringBuilder("trophies:");
 			foreach (AchievementType type in Enum.GetValues(typeof(AchievementType)))

@@ -73,7 +73,8 @@ namespace TimeManagerEngine
 		}
 
 		/// <summary>
-		/// An obstacle takes its path point until it goes.
+		/// An obstacle takes its path point until it goes; an object with a sprite animation
+		/// plays it.
 		/// </summary>
 		public virtual void Init(ObjectType type)
 		{
@@ -81,6 +82,13 @@ namespace TimeManagerEngine
 			if (IsObstacle && ObjectPathPoint != null)
 			{
 				ObjectPathPoint.obstacle = this;
+			}
+			tk2dSpriteAnimation library = AnimationsLibsManager.I.GetSpriteAnimationForObj(this);
+			if (library != null)
+			{
+				var animator = GetComponent<tk2dSpriteAnimator>();
+				animator.Library = library;
+				animator.Play();
 			}
 		}
 

@@ -27,6 +27,10 @@ namespace TimeManagerEngine
 		/// </summary>
 		private void Start()
 		{
+			// Subscribed before the level's data loads, whose goals may be met at once;
+			// AchievementManager, subscribed in its Awake, still has the event first.
+			TaskManager.I.event_tasksCompleted += LevelCompleted;
+			StartCoroutine("StartGameTime");
 			string filePath = Path.Combine(Application.streamingAssetsPath, "Levels/level_" + Player.I.CurrentLevel.ToString("D2") + ".txt");
 			var level = JsonConvert.DeserializeObject<LDLevel>(File.ReadAllText(filePath));
 			Player.I.ResourcesHave = new ResourcesAmount(level.resources).ResetWorkers();
@@ -41,9 +45,6 @@ namespace TimeManagerEngine
 			}
 			BackTextureManager.I.StartCreatingTexture();
 			AudioManager.I.PlayGameMusic();
-			StartCoroutine(StartGameTime());
-			// Subscribed here, after every Awake, so AchievementManager has the event first.
-			TaskManager.I.event_tasksCompleted += LevelCompleted;
 		}
 
 		public override void DoDestroy()
@@ -56,11 +57,15 @@ namespace TimeManagerEngine
 		}
 
 		/// <summary>
-		/// Keeps the better of the level's old and new stars, moves on to the next level, stops the
-		/// houses' work and saves.
+		/// Stops play until the next level loads: game time stops and the map is blocked. Keeps the
+		/// better of the level's old and new stars, moves on to the next level, stops the houses'
+		/// work and saves.
 		/// </summary>
 		private void LevelCompleted()
 		{
+			StopCoroutine("StartGameTime");
+			AppTimer.I.gameTimeScale = 0f;
+			GameGUIManager.I.ShowLevelEnd();
 			int index = Player.I.CurrentLevel - 1;
 			Player.I.levelStars[index] = Math.Max(Player.I.levelStars[index], Player.I.currStarsAmount);
 			Player.I.CurrentLevel = Math.Min(Player.I.CurrentLevel + 1, Player.LevelsCount);
@@ -125,7 +130,14 @@ namespace TimeManagerEngine
 				ActionsQueueManager.I.RemoveAction(obj.currentAction_passive, obj);
 				return;
 			}
-			ActionType action = DefaultAction(obj);
+			TryAddAction(DefaultAction(obj), obj);
+		}
+
+		/// <summary>
+		/// Queues the action when the player holds its materials and workers can get there.
+		/// </summary>
+		public void TryAddAction(ActionType action, BaseObject obj)
+		{
 			if (action == ActionType.Act_None)
 			{
 				return;
@@ -179,7 +191,8 @@ namespace TimeManagerEngine
 				return StageAction((int)(obj as ChristmasTree).state, true);
 			}
 			var mapObject = obj as BaseMapObject;
-			return mapObject != null && !mapObject.restored && !obj.IsObst_Bees ? ActionType.Act_Obj_Build : ActionType.Act_None;
+			bool nothingToBuild = obj is BuildingArea && (obj as BuildingArea).objToBuild == ObjectType.Obj_None;
+			return mapObject != null && !mapObject.restored && !obj.IsObst_Bees && !nothingToBuild ? ActionType.Act_Obj_Build : ActionType.Act_None;
 		}
 
 		/// <summary>

@@ -128,12 +128,18 @@ namespace TimeManagerEngine
 		}
 
 		/// <summary>
-		/// Hides the objects of the last animation, then shows the new one and plays its sound.
+		/// Hides the objects of the last animation, then shows the new one, plays it where the unit
+		/// has an Animation, and plays its sound.
 		/// </summary>
 		private void PlayAnimation(ActionType action, string animName)
 		{
 			animationRelatedObjects.Do(a => a.SetActive(false));
 			currentAnimation = GetAnimationNameAndEnableObjects(action, animName);
+			var anim = GetComponentInChildren<Animation>();
+			if (anim != null)
+			{
+				anim.Play(currentAnimation);
+			}
 			CallSoundAccordingToAnimation(currentAnimation);
 		}
 

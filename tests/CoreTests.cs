@@ -51,19 +51,10 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
-		public void ButtonSoundPlaysTheClickSound()
+		public void ATutorialButtonPlaysTheClickSound()
 		{
-			TestGame.Start();
-			AudioManager.I.PlaySound(AudioClipId.sound_worker_cut);
-			Engine.Run(0.6f);
-			AudioSource source = TestGame.Field<List<AudioSource>>(AudioManager.I, "freeSoundSources")[0];
-			var button = new GameObject("button");
-			var item = button.AddComponent<tk2dUIItem>();
-			button.AddComponent<ButtonSound>();
-
-			item.Click();
-			Assert.True(source.isPlaying);
-			Assert.Equal("sound_btn_click", source.clip.name);
+			TestGame.Play(2);
+			Assert.Contains("sounds: sound_btn_click", Example.Program.Run(new[] { "press", "Food1" }));
 		}
 
 		[Fact]

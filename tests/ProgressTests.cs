@@ -58,6 +58,23 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
+		public void PlayStopsAtTheLevelsEndUntilTheNextLevelLoads()
+		{
+			Play(1);
+			PlayLevelOne();
+			float gameTime = AppTimer.I.gameTime;
+			Engine.Run(5f);
+			Assert.Equal(gameTime, AppTimer.I.gameTime);
+			Assert.Contains("the level is complete", Command("click", "5"));
+			Assert.Contains("level complete", Command("show"));
+
+			Command("level", "5");
+			Engine.Run(1.1f);
+			Assert.False(GameGUIManager.I.uiBlocker.activeSelf);
+			Assert.True(AppTimer.I.gameTime > gameTime);
+		}
+
+		[Fact]
 		public void MadeAndRemovedObjectsEarnTheirTrophiesOnce()
 		{
 			Play(1);

@@ -55,8 +55,6 @@ namespace TimeManagerEngine.Tests
 		{
 			Play(14);
 			PathPoint lilyPoint = Obj(7).ObjectPathPoint;
-			Assert.NotNull(AnimationsLibsManager.I.GetSpriteAnimationForObj(Obj(7)));
-			Assert.Null(AnimationsLibsManager.I.GetSpriteAnimationForObj(Obj(8)));
 			Finish(7, ActionType.Act_Obst_Remove);
 			Finish(8, ActionType.Act_Obst_Remove);
 			Assert.Null(Obj(7));
@@ -65,12 +63,35 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
-		public void DemolishLeavesABuildingPlaceWithTheSameId()
+		public void TheWaterlilyPlaysItsLibraryAndTheFernNone()
+		{
+			Play(14);
+			var lily = Obj(7).GetComponent<tk2dSpriteAnimator>();
+			Assert.True(lily.Playing);
+			Assert.Equal("waterlily", lily.Library.name);
+			Assert.False(Obj(8).GetComponent<tk2dSpriteAnimator>().Playing);
+		}
+
+		[Fact]
+		public void ADemolishedBuildingBecomesABuildingPlaceWithNothingToBuild()
 		{
 			Play(5);
-			Finish(3, ActionType.Act_Obj_Demolish);
-			Assert.IsType<BuildingArea>(Obj(3));
+			PathPoint point = Obj(3).ObjectPathPoint;
+			Assert.Contains("is no house or production building", Example.Program.Run(new[] { "demolish", "2" }));
+			Example.Program.Run(new[] { "demolish", "3" });
+			RunUntil(() => Obj(3) is BuildingArea);
 			Assert.Equal(ObjectType.Obj_BuildingPlace, Obj(3).ObjectType);
+			Assert.Same(point, Obj(3).ObjectPathPoint);
+			Click(3);
+			Assert.Equal(ActionType.Act_None, Obj(3).currentAction_passive);
+
+			Unit worker = ((House)Obj(1)).workers[0];
+			RunUntil(() => worker.isAtHome);
+			Example.Program.Run(new[] { "demolish", "1" });
+			RunUntil(() => Obj(1) is BuildingArea);
+			Engine.Frame(0f);
+			Assert.True(worker == null);
+			Assert.Equal(0, Player.I.ResourcesHave.worker);
 		}
 
 		[Fact]

@@ -13,9 +13,9 @@ namespace TimeManagerEngine.Tests
 
 		/// <summary>
 		/// Plays the level's tutorial with example commands, separated by ';', and checks that it
-		/// reached its last step and left the game going on.
+		/// reached its last step and left the game going on, or stopped at the level's end.
 		/// </summary>
-		private static void PlayTutorial(int level, string commands, bool finished = true)
+		private static void PlayTutorial(int level, string commands, bool finished = true, bool levelEnds = false)
 		{
 			Play(level);
 			Assert.True(Tutorial.transform.GetChild(0).gameObject.activeSelf || level == 12 || level == 14 || level == 19);
@@ -26,9 +26,9 @@ namespace TimeManagerEngine.Tests
 			}
 			Assert.Equal(finished ? Tutorial.transform.childCount : Tutorial.transform.childCount - 1, Tutorial.currentStep);
 			Assert.False(Tutorial.transform.GetChild(Tutorial.transform.childCount - 1).gameObject.activeSelf);
-			Assert.False(GameGUIManager.I.uiBlocker.activeSelf);
+			Assert.Equal(levelEnds, GameGUIManager.I.uiBlocker.activeSelf);
 			Assert.False(Object.FindObjectOfType<TimerPanel>().PauseTimer);
-			Assert.Equal(1f, AppTimer.I.gameTimeScale);
+			Assert.Equal(levelEnds ? 0f : 1f, AppTimer.I.gameTimeScale);
 		}
 
 		[Fact]
@@ -57,7 +57,7 @@ namespace TimeManagerEngine.Tests
 		public void Tutorial02TakesBuildsRepairsAndUpgrades()
 		{
 			PlayTutorial(2, "press Food1; wait 12; press Wood; wait 12; press BuildingArea; wait 20; press Food2; wait 15; press Farm; wait 15;" +
-				"press Product; press FarmWork; wait 40; press House; wait 15; press OK", false);
+				"press Product; press FarmWork; wait 40; press House; wait 15; press OK", false, true);
 		}
 
 		[Fact]
@@ -75,7 +75,7 @@ namespace TimeManagerEngine.Tests
 		[Fact]
 		public void Tutorial06FollowsTheRestoredBuildingsAndTheFood()
 		{
-			PlayTutorial(6, "press Beehive; wait 15; press HumoristHouse; wait 15; press Sawmill; press HumoristOK; wait 15; click 6; click 8; wait 20;" +
+			PlayTutorial(6, "press Beehive; wait 15; press HumoristHouse; wait 15; press Sawmill; wait 15; press HumoristOK; wait 15; click 6; click 8; wait 20;" +
 				"press Sleepyhead");
 			Assert.True(Object.FindObjectOfType<Sleepyhead>().GetComponent<SphereCollider>().enabled);
 		}

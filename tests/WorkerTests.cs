@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static TimeManagerEngine.Tests.TestGame;
@@ -37,19 +36,16 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
-		public void AnAnimationEventMakesItsEffectAndSound()
+		public void TheAxesAnimationEventPlaysItsSoundAndMakesItsEffect()
 		{
 			Play(1);
-			AudioManager.I.PlaySound(AudioClipId.sound_btn_click);
-			Engine.Run(0.6f);
-			AudioSource source = Field<List<AudioSource>>(AudioManager.I, "freeSoundSources")[0];
 			var worker = (Worker)((House)Obj(1)).workers[0];
-			worker.transform.GetChild(4).GetComponent<WorkerAnimationEvents>().Spawn_AxeEffect();
-			Assert.Equal("sound_worker_cut", source.clip.name);
-			Assert.True(source.isPlaying);
-			Assert.Equal(1, EffectManager.I.transform.childCount);
+			Click(2);
+			RunUntil(() => worker.currentAnimation == "Hammer");
+			Assert.DoesNotContain("sound_worker_cut", Example.Program.Run(new[] { "wait", "0.4" }));
+			Assert.Contains("sounds: sound_worker_cut", Example.Program.Run(new[] { "wait", "0.2" }));
 			Assert.Equal("kEffect_WoodDestruction", EffectManager.I.transform.GetChild(0).name);
-			Engine.Run(1.1f);
+			RunUntil(() => worker.isAtHome);
 			Assert.Equal(0, EffectManager.I.transform.childCount);
 		}
 	}

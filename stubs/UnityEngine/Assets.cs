@@ -36,10 +36,19 @@ namespace UnityEngine
 			get { return playing && clip != null && (loop || Time.time - startTime < clip.length); }
 		}
 
+		/// <summary>
+		/// Stand-in only: raised by every Play, so the host can tell what would be heard.
+		/// </summary>
+		public static event Action<AudioSource> Played;
+
 		public void Play()
 		{
 			playing = true;
 			startTime = Time.time;
+			if (Played != null)
+			{
+				Played(this);
+			}
 		}
 
 		public void Stop()

@@ -27,6 +27,22 @@ namespace UnityEngine
 		{
 			return owner.GetComponent<T>();
 		}
+
+		/// <summary>
+		/// On this object or its active children, depth first.
+		/// </summary>
+		public T GetComponentInChildren<T>() where T : class
+		{
+			T found = GetComponent<T>();
+			foreach (Transform child in transform.children)
+			{
+				if (found == null && child.gameObject.activeInHierarchy)
+				{
+					found = child.GetComponentInChildren<T>();
+				}
+			}
+			return found;
+		}
 	}
 
 	public class Behaviour : Component

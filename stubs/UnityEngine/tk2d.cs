@@ -37,6 +37,21 @@ public class tk2dBaseSprite : MonoBehaviour
 	}
 }
 
+/// <summary>
+/// Plays its library's clips; here it only keeps whether it plays.
+/// </summary>
+public class tk2dSpriteAnimator : MonoBehaviour
+{
+	public tk2dSpriteAnimation Library;
+
+	public bool Playing { get; private set; }
+
+	public void Play()
+	{
+		Playing = true;
+	}
+}
+
 public class tk2dCamera : MonoBehaviour
 {
 	private static tk2dCamera instance;
