@@ -5,14 +5,11 @@ namespace TimeManagerEngine
 	/// </summary>
 	public class Farm : BaseMapObject
 	{
-		public int harvests;
-
 		/// <summary>
-		/// A work on the farm brings in its harvest and sows it again.
+		/// After a work the farm is sown again.
 		/// </summary>
 		public void InitFarm()
 		{
-			harvests++;
 			ShowState("sown");
 		}
 	}

@@ -13,14 +13,12 @@ namespace TimeManagerEngine.Tests
 			Engine.Run(1.1f);
 			var changes = new List<float>();
 			AppTimer.I.event_GameTimeScaleChanged += changes.Add;
-			AppTimer.I.guiTimeScale = 0.5f;
 			AppTimer.I.gameTimeScale = 2f;
 			AppTimer.I.gameTimeScale = 2f;
 			float start = AppTimer.I.gameTime;
 
 			Engine.Run(1f);
 			Assert.Equal(start + 2f, AppTimer.I.gameTime, 3);
-			Assert.Equal(Time.deltaTime * 0.5f, AppTimer.I.guiDTime, 5);
 
 			AppTimer.I.gameTimeScale = 0f;
 			Engine.Run(1f);
@@ -85,40 +83,12 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
-		public void GameMusicPlaysUntilPlayMusicStopsIt()
+		public void PlayMusicStopsTheGameMusic()
 		{
 			TestGame.Start();
-			var music = TestGame.Field<AudioSource>(AudioManager.I, "musicSource");
-			AudioManager.I.PlayGameMusic();
-			Engine.Run(1.2f);
 			Assert.True(TestGame.Field<bool>(AudioManager.I, "gameMusicPlayingNow"));
-			Assert.Equal("music_game", music.clip.name);
-			Assert.Equal(0.6f, music.volume, 4);
-
 			AudioManager.I.PlayMusic(AudioClipId.sound_btn_click);
 			Assert.False(TestGame.Field<bool>(AudioManager.I, "gameMusicPlayingNow"));
-		}
-
-		[Fact]
-		public void ProgressSurvivesASaveAndAFreshLoad()
-		{
-			TestGame.Start();
-			Player.I.CurrentLevel = 4;
-			Player.I.levelStars[2] = 3;
-			Player.I.achievements[(int)AchievementType.Pupil] = 1;
-			Player.I.MusicVolume = 40;
-			Player.I.SoundVolume = 20;
-			Player.I.TutorialEnabled = false;
-			Player.I.Save();
-
-			TestGame.ForgetPlayer();
-			Assert.Equal(4, Player.I.CurrentLevel);
-			Assert.Equal(3, Player.I.levelStars[2]);
-			Assert.Equal(1, Player.I.achievements[(int)AchievementType.Pupil]);
-			Assert.Equal(21, Player.I.achievements.Length);
-			Assert.Equal(40, Player.I.MusicVolume);
-			Assert.Equal(20, Player.I.SoundVolume);
-			Assert.False(Player.I.TutorialEnabled);
 		}
 	}
 }

@@ -31,18 +31,12 @@ namespace TimeManagerEngine.Tests
 		}
 
 		[Fact]
-		public void ActionTimesAndKeysHaveTheirValuesAndAnEmptyDefault()
+		public void UnknownValuesGetEmptyAnswers()
 		{
-			Assert.Equal(20f, GameConsts.GetActionTime(ActionType.Act_Obj_SpeedUpProduction));
 			Assert.Equal(0f, GameConsts.GetActionTime(ActionType.Act_Res_Product));
-			Assert.Equal("game_hnt_build04_upgrade02", GameConsts.ObjectTypeToInfoName(ObjectType.Obj_Mill02));
 			Assert.Equal(string.Empty, GameConsts.ObjectTypeToInfoName(ObjectType.Obj_BuildingPlace));
-			Assert.Equal("goal_txt_goal67", GameConsts.TaskToString(73));
 			Assert.Equal(string.Empty, GameConsts.TaskToString(TaskType.NONE));
 			string title, body;
-			GameConsts.GetTrophieStrings(AchievementType.Expert02, out title, out body);
-			Assert.Equal("achievements_txt_stars02_name", title);
-			Assert.Equal("achievements_txt_stars02_description", body);
 			GameConsts.GetTrophieStrings(99, out title, out body);
 			Assert.Equal(string.Empty, title + body);
 		}

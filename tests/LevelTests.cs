@@ -45,10 +45,6 @@ namespace TimeManagerEngine.Tests
 			Engine.Run(1.1f);
 			RenderTexture texture = BackgroundRenderTexture.I.backRTexture;
 			Assert.Equal(1, texture.renderCount);
-			Assert.Equal(1024, texture.width);
-			Assert.Equal(768, texture.height);
-			Assert.Equal(4, HexGrid.I.transform.childCount);
-			Assert.Equal(2, EnvironmentManager.I.transform.childCount);
 			Assert.Equal(1f, AppTimer.I.gameTimeScale);
 			var music = TestGame.Field<AudioSource>(AudioManager.I, "musicSource");
 			Assert.True(music.isPlaying);

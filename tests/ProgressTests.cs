@@ -129,23 +129,27 @@ namespace TimeManagerEngine.Tests
 			{
 				Player.I.levelStars[i] = 3;
 			}
-			Command("level", "1");
-			Finish(4, ActionType.Act_Res_Take);
-			Finish(2, ActionType.Act_Obst_Remove);
-			Player.I.levelStars[4] = 3;
-			Finish(6, ActionType.Act_Obj_Build);
+			FinishLevelOne(() => Player.I.levelStars[4] = 3);
 			Assert.True(Earned(AchievementType.Expert01));
 			Assert.False(Earned(AchievementType.Expert02));
 			for (int i = 5; i < 19; i++)
 			{
 				Player.I.levelStars[i] = 3;
 			}
+			FinishLevelOne(() => Player.I.levelStars[0] = 0);
+			Assert.True(Earned(AchievementType.Expert02) && Earned(AchievementType.Expert03));
+		}
+
+		/// <summary>
+		/// Loads level 1 and meets its goals, the last one after the given change.
+		/// </summary>
+		private static void FinishLevelOne(System.Action beforeTheLastGoal)
+		{
 			Command("level", "1");
 			Finish(4, ActionType.Act_Res_Take);
 			Finish(2, ActionType.Act_Obst_Remove);
-			Player.I.levelStars[0] = 0;
+			beforeTheLastGoal();
 			Finish(6, ActionType.Act_Obj_Build);
-			Assert.True(Earned(AchievementType.Expert02) && Earned(AchievementType.Expert03));
 		}
 
 		[Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static TimeManagerEngine.Tests.TestGame;
@@ -159,37 +160,28 @@ namespace TimeManagerEngine.Tests
 			}
 		}
 
+		/// <summary>
+		/// Plays the level, finishes the actions on the object in turn, and gives its state after each.
+		/// </summary>
+		private static string Grow(int level, int id, params ActionType[] actions)
+		{
+			Play(level);
+			var states = new List<string>();
+			foreach (ActionType action in actions)
+			{
+				Finish(id, action);
+				states.Add(Field<object>(Obj(id), "state").ToString());
+			}
+			return string.Join(" ", states);
+		}
+
 		[Fact]
 		public void StagedObjectsGrowAndLightUp()
 		{
-			Play(17);
-			var lantern = (JackLantern)Obj(3);
-			Finish(3, ActionType.Act_Obj_Build);
-			Assert.Equal(JackLantern.State.sprout, lantern.state);
-			Finish(3, ActionType.Act_Obj_Upgrade);
-			Assert.Equal(JackLantern.State.tree, lantern.state);
-			Finish(3, ActionType.Acr_Obj_Enable);
-			Assert.Equal(JackLantern.State.enable, lantern.state);
-
-			Play(18);
-			var tree = (ChristmasTree)Obj(2);
-			Finish(2, ActionType.Act_Obj_Build);
-			Finish(2, ActionType.Act_Obj_Upgrade);
-			Finish(2, ActionType.Act_Obj_Build);
-			Assert.Equal(ChristmasTree.State.enable, tree.state);
-
-			Play(13);
-			var garden = (GardenTree)Obj(6);
-			Finish(6, ActionType.Act_Obj_Build);
-			Assert.Equal(GardenTree.State.sprout, garden.state);
-			Finish(6, ActionType.Act_Obj_Upgrade);
-			Assert.Equal(GardenTree.State.tree, garden.state);
-
-			Play(6);
-			var ball = (ChristmasBall)Obj(10);
-			Finish(10, ActionType.Act_Obj_Build);
-			Finish(10, ActionType.Act_Obj_Upgrade);
-			Assert.Equal(ChristmasBall.State.tree, ball.state);
+			Assert.Equal("sprout tree enable", Grow(17, 3, ActionType.Act_Obj_Build, ActionType.Act_Obj_Upgrade, ActionType.Acr_Obj_Enable));
+			Assert.Equal("sprout tree enable", Grow(18, 2, ActionType.Act_Obj_Build, ActionType.Act_Obj_Upgrade, ActionType.Act_Obj_Build));
+			Assert.Equal("sprout tree", Grow(13, 6, ActionType.Act_Obj_Build, ActionType.Act_Obj_Upgrade));
+			Assert.Equal("sprout tree", Grow(6, 10, ActionType.Act_Obj_Build, ActionType.Act_Obj_Upgrade));
 		}
 
 		[Fact]
@@ -213,7 +205,6 @@ namespace TimeManagerEngine.Tests
 			Assert.True(farm.restored);
 			Finish(6, ActionType.Act_Obj_Work);
 			Assert.Equal(3, Player.I.ResourcesHave.food);
-			Assert.Equal(1, farm.harvests);
 		}
 	}
 }

@@ -9,14 +9,31 @@ using Xunit;
 namespace TimeManagerEngine.Tests
 {
 	/// <summary>
-	/// Starts each test on a fresh engine, a fresh save folder and a newly loaded scene.
+	/// Starts each test on a fresh engine, an empty save folder and a newly loaded scene. The save
+	/// folder goes when the run ends.
 	/// </summary>
 	public static class TestGame
 	{
+		private static readonly string saveFolder = Path.Combine(Path.GetTempPath(), "tme-tests-" + Guid.NewGuid());
+
+		static TestGame()
+		{
+			Environment.SetEnvironmentVariable(Application.PersistentDataVariable, saveFolder);
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeleteSaveFolder();
+		}
+
+		private static void DeleteSaveFolder()
+		{
+			if (Directory.Exists(saveFolder))
+			{
+				Directory.Delete(saveFolder, true);
+			}
+		}
+
 		public static void Start(int level = 1)
 		{
-			Environment.SetEnvironmentVariable(Application.PersistentDataVariable, Path.Combine(Path.GetTempPath(), "tme-tests-" + Guid.NewGuid()));
 			Engine.Reset();
+			DeleteSaveFolder();
 			ForgetPlayer();
 			Player.I.CurrentLevel = level;
 			Example.GameScene.Load();

@@ -18,7 +18,8 @@ namespace TimeManagerEngine.Tests
 		private static void PlayTutorial(int level, string commands, bool finished = true, bool levelEnds = false)
 		{
 			Play(level);
-			Assert.True(Tutorial.transform.GetChild(0).gameObject.activeSelf || level == 12 || level == 14 || level == 19);
+			bool waitsForTheBoosts = level == 12 || level == 14 || level == 19;
+			Assert.NotEqual(waitsForTheBoosts, Tutorial.transform.GetChild(0).gameObject.activeSelf);
 			foreach (string command in commands.Split(';'))
 			{
 				string shown = Example.Program.Run(command.Trim().Split(' '));

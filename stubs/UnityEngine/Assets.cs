@@ -59,9 +59,6 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width { get; protected set; }
-
-		public int height { get; protected set; }
 	}
 
 	public class RenderTexture : Texture
@@ -73,8 +70,6 @@ namespace UnityEngine
 
 		public RenderTexture(int width, int height, int depth)
 		{
-			this.width = width;
-			this.height = height;
 		}
 
 		/// <summary>
@@ -111,7 +106,6 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 	}
 
@@ -139,7 +133,7 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				Vector3 toCenter = sphere.transform.position + sphere.center - origin;
+				Vector3 toCenter = sphere.transform.position - origin;
 				float along = toCenter.x * dir.x + toCenter.y * dir.y + toCenter.z * dir.z;
 				float apart = toCenter.magnitude * toCenter.magnitude - along * along;
 				float half = sphere.radius * sphere.radius - apart;

@@ -285,19 +285,7 @@ namespace UnityEngine
 			{
 				return;
 			}
-			var component = obj as Component;
-			if (component != null)
-			{
-				DestroyComponent(component);
-				component.gameObject.components.Remove(component);
-				return;
-			}
-			var go = obj as GameObject;
-			if (go == null)
-			{
-				obj.destroyed = true;
-				return;
-			}
+			var go = (GameObject)obj;
 			List<GameObject> all = Hierarchy(go);
 			if (go.transform.parent != null)
 			{
@@ -411,13 +399,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static Object Clone(Object original, Vector3? position)
 		{
-			var originalComponent = original as Component;
-			var originalGo = originalComponent != null ? originalComponent.gameObject : original as GameObject;
-			if (originalGo == null)
-			{
-				var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
-				return copy;
-			}
+			var originalGo = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			List<GameObject> sources = Hierarchy(originalGo);
 			foreach (GameObject source in sources)
@@ -467,7 +449,7 @@ namespace UnityEngine
 					}
 				}
 			}
-			return originalComponent != null ? map[originalComponent] : root;
+			return root;
 		}
 
 		private static IEnumerable<FieldInfo> SerializedFields(Type type)

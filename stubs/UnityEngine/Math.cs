@@ -14,21 +14,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-
-		public static implicit operator Vector3(Vector2 v)
-		{
-			return new Vector3(v.x, v.y, 0f);
-		}
-
-		public static implicit operator Vector2(Vector3 v)
-		{
-			return new Vector2(v.x, v.y);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("({0}, {1})", x, y);
-		}
 	}
 
 	[Serializable]
@@ -37,10 +22,6 @@ namespace UnityEngine
 		public float x;
 		public float y;
 		public float z;
-
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
 
 		public Vector3(float x, float y, float z)
 		{
@@ -63,8 +44,6 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
@@ -86,11 +65,6 @@ namespace UnityEngine
 				return target;
 			}
 			return current + toTarget / distance * maxDistanceDelta;
-		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
 		}
 	}
 
@@ -130,11 +104,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : generator.Next(min, max);
-		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (float)generator.NextDouble() * (max - min);
 		}
 	}
 

@@ -45,8 +45,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A GameObject is copied with its children; a component's clone is the same component on
-		/// the copied GameObject. Other objects (assets) are copied as they are.
+		/// A GameObject is copied with its children.
 		/// </summary>
 		public static T Instantiate<T>(T original) where T : Object
 		{
