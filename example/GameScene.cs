@@ -227,7 +227,8 @@ namespace TimeManagerEngine.Example
 			var clips = animation.AddComponent<Animation>();
 			foreach (string clip in new[] { "idle", "walk", "work", "Hammer Spawn_AxeEffect", "Pick Spawn_PickEffect", "Hammer_2 Spawn_HummerEffect", "take Spawn_TakeEffect" })
 			{
-				clips.AddClip(Clip(clip.Split(' ')), clip.Split(' ')[0]);
+				string[] nameAndEvent = clip.Split(' ');
+				clips.AddClip(Clip(nameAndEvent), nameAndEvent[0]);
 			}
 			return go;
 		}

@@ -81,9 +81,10 @@ namespace TimeManagerEngine.Example
 					{
 						obj.GetComponent<tk2dUIItem>().Click();
 					}
-					else if (obj.IsHouse || obj.IsWizardHouse || obj.IsFiremanHouse || obj.IsHumoristHouse || GameConsts.IsProductionBuilding(obj.ObjectType))
+					else if (GameLogicManager.I.GetResourcesAmountForAction(ActionType.Act_Obj_Demolish, obj).haveWorkers)
 					{
-						// The missing GUI's demolish button: the same checks as a click.
+						// The missing GUI's demolish button, on what objects.txt lets demolish
+						// (houses and production buildings), by the same checks as a click.
 						GameLogicManager.I.TryAddAction(ActionType.Act_Obj_Demolish, obj);
 					}
 					else
