@@ -98,8 +98,8 @@ namespace TimeManagerEngine
 
 		private void CheckAllTrophieEarned()
 		{
-			// Slot 19 is taken to be the all-trophies slot; it is given once 20 slots are earned,
-			// so the achievements array is assumed to hold exactly 20 entries, including this one.
+			// Slot 19 is the all-trophies slot; it is given once the 20 other slots (one per
+			// AchievementType, ChristmasTree's among them) are earned.
 			if (Player.I.achievements[19] < 1)
 			{
 				counter2 = 0;

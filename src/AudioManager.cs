@@ -99,10 +99,10 @@ namespace TimeManagerEngine
 			}
 			AudioSource audioSource = freeSoundSources[0];
 			freeSoundSources.Remove(audioSource);
-			// An unknown id returns after the source is already out of the pool, so that source
-			// never goes back to it.
+			// An unknown id puts the source back in the pool and returns.
 			if (!cachedAudioClipEntities.ContainsKey(soundId))
 			{
+				freeSoundSources.Add(audioSource);
 				return;
 			}
 			audioSource.clip = cachedAudioClipEntities[soundId].TargetAudioClip;

@@ -146,9 +146,10 @@ namespace TimeManagerEngine
             if (IsFarm(type))
                 return ObjectType.Obj_Farm01;
 
-            // Only houses, fireman, wizard and humorist houses, and production buildings go on to
-            // the name-based step. Every other type returns Obj_None here.
-            if (!(IsHouse(type) || IsFiremanHouse(type) || IsWizardHouse(type) || IsProductionBuilding(type) || IsHumoristHouse(type)))
+            // Only houses, fireman, wizard and humorist houses, production buildings, lanterns and
+            // the Christmas objects go on. Every other type returns Obj_None here.
+            if (!(IsHouse(type) || IsFiremanHouse(type) || IsWizardHouse(type) || IsProductionBuilding(type) || IsHumoristHouse(type)
+                || IsLantern(type) || IsJackLantern(type) || IsChristmasTree(type) || IsChristmasBall(type)))
                 return ObjectType.Obj_None;
 
             if (IsLantern(type))

@@ -93,7 +93,7 @@ namespace TimeManagerEngine
             waterColumnsList.Clear();
             beehivesList.Clear();
             beesList.Clear();
-            // hallsList is not cleared here.
+            hallsList.Clear();
             firemans.Clear();
         }
 

@@ -240,7 +240,8 @@ public class TutorialImplementation02 : TutorialImplementation {
 		cachedBuildingArea.workFinished_event -= HandleBuildingAreaWorkFinished;
 		cachedBuildingAreaEventAssociated = false;
 		cachedProductionBuilding = FindObjectOfType<ProductionBuilding>();
-		// Clearing this flag lets the next resource click attach the worker handler again.
+		// Detaching here lets the next resource click attach the worker handler again, once.
+		cachedWorker.unitReturnedHome_event -= HandleWorkerReturnedHome;
 		cachedWorkerEventAssociated = false;
 		cachedProductionBuilding.productCreated_event += ShowNextWhenFarmCollectedAndWoodProduced;
 		productCreatedEventAssociated = true;

@@ -37,6 +37,10 @@ public class TutorialImplementation08 : TutorialImplementation {
 		}
 	}
 
+	private void OnDestroy() {
+		Player.I.event_resourcesAmountChanged -= OnResourcesAmountChangedHandler;
+	}
+
 }
 
 }

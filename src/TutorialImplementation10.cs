@@ -47,8 +47,10 @@ public class TutorialImplementation10 : TutorialImplementation {
 
 		ObjButton_Clicked(btn);
 		HideCurrent();
-		workFinishedEventAssociated = true;
-		cachedHall.workFinished_event += WorkFinished_handler;
+		if(cachedHall != null) {
+			workFinishedEventAssociated = true;
+			cachedHall.workFinished_event += WorkFinished_handler;
+		}
 		GameGUIManager.I.UIBlockerSetActive(false);
 	}
 	#endregion

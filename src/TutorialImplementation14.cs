@@ -11,12 +11,16 @@ namespace TimeManagerEngine {
 public class TutorialImplementation14 : TutorialImplementation {
 
 	bool isUsedBonus = false;
+	bool isLaunched = false;
 
 	private void OnEnable() {
 		EnemyManager.I.gremlinWasDestroied_event += Next;
 	}
 
 	private void OnDisable() {
+		if(EnemyManager.Inited) {
+			EnemyManager.I.gremlinWasDestroied_event -= Next;
+		}
 	}
 
 	/// <summary>
@@ -39,14 +43,15 @@ public class TutorialImplementation14 : TutorialImplementation {
 	#endregion
 
 	/// <summary>
-	/// Runs each frame until the WorkSpeed boost has been used.
+	/// Runs each frame until the tutorial is launched for the ready WorkSpeed boost.
 	/// </summary>
 	void Update() {
-		if(!isUsedBonus) {
+		if(!isUsedBonus && !isLaunched) {
 			foreach (var b in BoostsManager.I.boosts.Values) {
 				if(b.type == BoostsManager.BoostType.WorkSpeed && b.isReadyToUse == true) {
 					base.Launch();
 					BoostsManager.I.event_boostUsed += Handleevent_boostUsed;
+					isLaunched = true;
 				}
 			}
 		}

@@ -10,12 +10,16 @@ namespace TimeManagerEngine {
 public class TutorialImplementation19 : TutorialImplementation {
 
 	bool isUsedBonus = false;
+	bool isLaunched = false;
 
 	private void OnEnable() {
 		EnemyManager.I.gremlinWasDestroied_event += Next;
 	}
 
 	private void OnDisable() {
+		if(EnemyManager.Inited) {
+			EnemyManager.I.gremlinWasDestroied_event -= Next;
+		}
 	}
 
 	/// <summary>
@@ -38,11 +42,12 @@ public class TutorialImplementation19 : TutorialImplementation {
 	#endregion
 
 	void Update() {
-		if(!isUsedBonus) {
+		if(!isUsedBonus && !isLaunched) {
 			foreach (var b in BoostsManager.I.boosts.Values) {
 				if(b.type == BoostsManager.BoostType.FreezeTime && b.isReadyToUse == true) {
 					base.Launch();
 					BoostsManager.I.event_boostUsed += Handleevent_boostUsed;
+					isLaunched = true;
 				}
 			}
 		}

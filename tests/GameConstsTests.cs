@@ -12,6 +12,7 @@ namespace TimeManagerEngine.Tests
 			Assert.Equal(ObjectType.Obj_None, GameConsts.GetUpgradeType(ObjectType.Obj_Mill03));
 			Assert.Equal(ObjectType.Obj_Farm01, GameConsts.GetUpgradeType(ObjectType.Obj_Farm03));
 			Assert.Equal(ObjectType.Obj_None, GameConsts.GetUpgradeType(ObjectType.Obst_Stone01));
+			Assert.Equal(ObjectType.kObject_Obj_Lantern01, GameConsts.GetUpgradeType(ObjectType.kObject_Obj_Lantern01));
 		}
 
 		[Fact]

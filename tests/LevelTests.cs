@@ -112,6 +112,7 @@ namespace TimeManagerEngine.Tests
 			map.ClearAll();
 			Assert.Empty(map.objectsList);
 			Assert.Empty(map.housesList);
+			Assert.Empty(map.hallsList);
 		}
 	}
 }

@@ -117,6 +117,9 @@ namespace TimeManagerEngine.Tests
 		{
 			PlayTutorial(14, "wait 30; boost WorkSpeed", false);
 			PlayTutorial(19, "wait 30; boost MovementSpeed; boost FreezeTime", false);
+			// Once hidden by its OK button, the step stays hidden while the boost waits.
+			PlayTutorial(14, "wait 31; press OK; wait 1", false);
+			PlayTutorial(19, "wait 31; press OK; wait 1", false);
 		}
 	}
 }
