@@ -30,42 +30,42 @@ namespace TimeManagerEngine
 		{
 			// Handlers are attached only when trophies are on; DoDestroy checks the same flag so
 			// subscribe and unsubscribe stay paired.
-			if (wqGlobalSingletonBehaviour<ProjectSettings>.I.isTrophiesEnabled)
+			if (ProjectSettings.I.isTrophiesEnabled)
 			{
 				Player.I.event_resourcesAmountChanged += Handleevent_resourcesAmountChanged;
-				wqLocalSingletonBehaviour<GameLogicManager>.I.event_afterObjectCreated += Handleevent_afterObjectCreated;
-				wqLocalSingletonBehaviour<GameLogicManager>.I.event_beforeObjectDestroyed += Handleevent_beforeObjectDestroyed;
-				wqLocalSingletonBehaviour<TaskManager>.I.event_taskChanged += Handleevent_taskChanged;
-				wqLocalSingletonBehaviour<TaskManager>.I.event_tasksCompleted += Handleevent_tasksCompleted;
-				wqLocalSingletonBehaviour<BoostsManager>.I.event_boostUsed += Handleevent_boostUsed;
-				wqLocalSingletonBehaviour<EnemyManager>.I.gremlinAchievement += Handleevent_gremlinWasDestroied;
+				GameLogicManager.I.event_afterObjectCreated += Handleevent_afterObjectCreated;
+				GameLogicManager.I.event_beforeObjectDestroyed += Handleevent_beforeObjectDestroyed;
+				TaskManager.I.event_taskChanged += Handleevent_taskChanged;
+				TaskManager.I.event_tasksCompleted += Handleevent_tasksCompleted;
+				BoostsManager.I.event_boostUsed += Handleevent_boostUsed;
+				EnemyManager.I.gremlinAchievement += Handleevent_gremlinWasDestroied;
 			}
 		}
 
 		public override void DoDestroy()
 		{
-			if (wqGlobalSingletonBehaviour<ProjectSettings>.I.isTrophiesEnabled)
+			if (ProjectSettings.I.isTrophiesEnabled)
 			{
 				Player.I.event_resourcesAmountChanged -= Handleevent_resourcesAmountChanged;
 				// Local singletons may already be torn down at scene unload, so each one is
 				// checked before it is unsubscribed.
-				if (wqLocalSingletonBehaviour<GameLogicManager>.Inited)
+				if (GameLogicManager.Inited)
 				{
-					wqLocalSingletonBehaviour<GameLogicManager>.I.event_afterObjectCreated -= Handleevent_afterObjectCreated;
-					wqLocalSingletonBehaviour<GameLogicManager>.I.event_beforeObjectDestroyed -= Handleevent_beforeObjectDestroyed;
+					GameLogicManager.I.event_afterObjectCreated -= Handleevent_afterObjectCreated;
+					GameLogicManager.I.event_beforeObjectDestroyed -= Handleevent_beforeObjectDestroyed;
 				}
-				if (wqLocalSingletonBehaviour<TaskManager>.Inited)
+				if (TaskManager.Inited)
 				{
-					wqLocalSingletonBehaviour<TaskManager>.I.event_taskChanged -= Handleevent_taskChanged;
-					wqLocalSingletonBehaviour<TaskManager>.I.event_tasksCompleted -= Handleevent_tasksCompleted;
+					TaskManager.I.event_taskChanged -= Handleevent_taskChanged;
+					TaskManager.I.event_tasksCompleted -= Handleevent_tasksCompleted;
 				}
-				if (wqLocalSingletonBehaviour<BoostsManager>.Inited)
+				if (BoostsManager.Inited)
 				{
-					wqLocalSingletonBehaviour<BoostsManager>.I.event_boostUsed -= Handleevent_boostUsed;
+					BoostsManager.I.event_boostUsed -= Handleevent_boostUsed;
 				}
-				if (wqLocalSingletonBehaviour<EnemyManager>.Inited)
+				if (EnemyManager.Inited)
 				{
-					wqLocalSingletonBehaviour<EnemyManager>.I.gremlinAchievement -= Handleevent_gremlinWasDestroied;
+					EnemyManager.I.gremlinAchievement -= Handleevent_gremlinWasDestroied;
 				}
 			}
 			base.DoDestroy();
@@ -173,38 +173,38 @@ namespace TimeManagerEngine
 
 		private void Handleevent_taskChanged()
 		{
-			for (i = 0; i < wqLocalSingletonBehaviour<TaskManager>.I.taskType.Length; i++)
+			for (i = 0; i < TaskManager.I.taskType.Length; i++)
 			{
-				if (wqLocalSingletonBehaviour<TaskManager>.I.taskAmount[i] <= wqLocalSingletonBehaviour<TaskManager>.I.taskHaveAmount[i])
+				if (TaskManager.I.taskAmount[i] <= TaskManager.I.taskHaveAmount[i])
 				{
 					// Task type 73 on levels 6 to 12 maps to one toy trophy per level; it fires on
 					// every task change after the goal is met, and EarnAchievement ignores
 					// repeats.
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 6)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 6)
 					{
 						EarnAchievement(AchievementType.FirstChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 7)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 7)
 					{
 						EarnAchievement(AchievementType.SecondChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 8)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 8)
 					{
 						EarnAchievement(AchievementType.ThirdChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 9)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 9)
 					{
 						EarnAchievement(AchievementType.FourthChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 10)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 10)
 					{
 						EarnAchievement(AchievementType.FifthChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 11)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 11)
 					{
 						EarnAchievement(AchievementType.SixthChristmasToy);
 					}
-					if (wqLocalSingletonBehaviour<TaskManager>.I.taskType[i] == 73 && Player.I.CurrentLevel == 12)
+					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 12)
 					{
 						EarnAchievement(AchievementType.SeventhChristmasToy);
 					}

@@ -49,8 +49,8 @@ namespace TimeManagerEngine
 				return;
 			}
 			Action action = new Action();
-			action.cost = wqLocalSingletonBehaviour<GameLogicManager>.I.GetResourcesAmountForAction(actType, target);
-			action.reward = wqLocalSingletonBehaviour<GameLogicManager>.I.GetReward(actType, target);
+			action.cost = GameLogicManager.I.GetResourcesAmountForAction(actType, target);
+			action.reward = GameLogicManager.I.GetReward(actType, target);
 			if (target.IsHall)
 			{
 				// Actions on the hall give no reward.
@@ -128,7 +128,7 @@ namespace TimeManagerEngine
 					(curAction.target as BaseMapObject).neededWorkers = curAction.cost.worker + curAction.cost.fireman + curAction.cost.wizard + curAction.cost.humorist;
 				}
 				Dictionary<House, PathInfo> housesWithPathes = new Dictionary<House, PathInfo>();
-				Dictionary<PathInfo, House> pathesWithHouses = wqLocalSingletonBehaviour<ObjectsManager>.I.GetPathesToPerformAction(curAction.target, curAction.cost.WorkersTypes);
+				Dictionary<PathInfo, House> pathesWithHouses = ObjectsManager.I.GetPathesToPerformAction(curAction.target, curAction.cost.WorkersTypes);
 				pathesWithHouses.Do(delegate(KeyValuePair<PathInfo, House> a)
 				{
 					housesWithPathes.Add(a.Value, a.Key);
@@ -143,7 +143,7 @@ namespace TimeManagerEngine
 						{
 							if (house.workerType == ResourceType.Res_Humorist)
 							{
-								wqGlobalSingletonBehaviour<AudioManager>.I.PlaySound(AudioClipId.sound_humorist_start_walk);
+								AudioManager.I.PlaySound(AudioClipId.sound_humorist_start_walk);
 							}
 							curAction.usedWorkers.Add(house.SendWorker(curAction.target, curAction.action));
 							curAction.usedWorkesCountByType[house.workerType]++;

@@ -22,7 +22,7 @@ namespace TimeManagerEngine
 		private IEnumerator Loading()
 		{
 			// Stops game time while the background level loads; it is not restored here.
-			wqGlobalSingletonBehaviour<AppTimer>.I.gameTimeScale = 0f;
+			AppTimer.I.gameTimeScale = 0f;
 			string filePath = string.Empty;
 			string json = string.Empty;
 			filePath = Path.Combine(Application.streamingAssetsPath, "Levels/level_" + Player.I.CurrentLevel.ToString("D2") + ".txt");
@@ -46,7 +46,7 @@ namespace TimeManagerEngine
 			// Waits 1 s of scaled time, then waits for the end of the frame, before a single
 			// render into the shared texture; the camera is then turned off again.
 			yield return new WaitForSeconds(1f);
-			backTextureCamera.targetTexture = wqGlobalSingletonBehaviour<BackgroundRenderTexture>.I.backRTexture;
+			backTextureCamera.targetTexture = BackgroundRenderTexture.I.backRTexture;
 			backTextureCamera.gameObject.SetActive(true);
 			yield return new WaitForEndOfFrame();
 			backTextureCamera.Render();
@@ -57,8 +57,8 @@ namespace TimeManagerEngine
 		private void LoadLevel(string json)
 		{
 			levelData = JsonConvert.DeserializeObject<LDLevel>(json);
-			wqLocalSingletonBehaviour<HexGrid>.I.LoadData(levelData.grid_cells);
-			wqLocalSingletonBehaviour<EnvironmentManager>.I.LoadData(levelData.env_objects);
+			HexGrid.I.LoadData(levelData.grid_cells);
+			EnvironmentManager.I.LoadData(levelData.env_objects);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace TimeManagerEngine
 
 		private void OnClick()
 		{
-			wqGlobalSingletonBehaviour<AudioManager>.I.PlaySound(AudioClipId.sound_btn_click);
+			AudioManager.I.PlaySound(AudioClipId.sound_btn_click);
 		}
 	}
 }
