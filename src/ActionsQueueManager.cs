@@ -44,7 +44,7 @@ namespace TimeManagerEngine
 		{
 			// One action per target, counting both queued and in-progress ones, and at most 10
 			// waiting.
-			if (actionsQueue.Any((Action a) => a.target == target) || actionsInProgress.Any((Action a) => a.target == target) || actionsQueue.Count >= 10)
+			if (actionsQueue.Any(a => a.target == target) || actionsInProgress.Any(a => a.target == target) || actionsQueue.Count >= 10)
 			{
 				return;
 			}
@@ -58,7 +58,7 @@ namespace TimeManagerEngine
 			}
 			action.target = target;
 			action.action = actType;
-			action.gui_checkmark = UnityEngine.Object.Instantiate(prefab_checkmark);
+			action.gui_checkmark = Instantiate(prefab_checkmark);
 			action.gui_checkmark.transform.parent = target.transform;
 			if (target.IsGremlin)
 			{
@@ -88,8 +88,8 @@ namespace TimeManagerEngine
 
 		public void RemoveAction(ActionType actType, BaseObject target)
 		{
-			Action action = actionsQueue.FirstOrDefault((Action a) => a.action == actType && a.target == target);
-			Action action2 = actionsInProgress.FirstOrDefault((Action a) => a.action == actType && a.target == target);
+			Action action = actionsQueue.FirstOrDefault(a => a.action == actType && a.target == target);
+			Action action2 = actionsInProgress.FirstOrDefault(a => a.action == actType && a.target == target);
 			// Only actions that have not started can be cancelled, because their workers are
 			// already on the way.
 			if (action != null && action2 == null)
@@ -98,7 +98,7 @@ namespace TimeManagerEngine
 				Player.Instance.AddResources(new ResourcesAmount(action.cost).ResetWorkers());
 				if (action.gui_checkmark != null)
 				{
-					UnityEngine.Object.Destroy(action.gui_checkmark);
+					Destroy(action.gui_checkmark);
 				}
 				action.target.currentAction_passive = ActionType.Act_None;
 				if (action.target is BaseMapObject)
@@ -129,56 +129,50 @@ namespace TimeManagerEngine
 				}
 				Dictionary<House, PathInfo> housesWithPathes = new Dictionary<House, PathInfo>();
 				Dictionary<PathInfo, House> pathesWithHouses = ObjectsManager.I.GetPathesToPerformAction(curAction.target, curAction.cost.WorkersTypes);
-				pathesWithHouses.Do(delegate(KeyValuePair<PathInfo, House> a)
-				{
-					housesWithPathes.Add(a.Value, a.Key);
-				});
+				pathesWithHouses.Do(a => housesWithPathes.Add(a.Value, a.Key));
 				// Nearest houses first by path length. Keys are houses, so one path per house is
 				// kept.
-				List<House> sortedHouses = housesWithPathes.Keys.SortBy((House a, House b) => housesWithPathes[a].length < housesWithPathes[b].length).ToList();
+				List<House> sortedHouses = housesWithPathes.Keys.SortBy((a, b) => housesWithPathes[a].length < housesWithPathes[b].length).ToList();
+				foreach (House house in sortedHouses)
 				{
-					foreach (House house in sortedHouses)
+					while (house.haveFreeWorkers && curAction.usedWorkesCountByType[house.workerType] < curAction.cost[house.workerType])
 					{
-						while (house.haveFreeWorkers && curAction.usedWorkesCountByType[house.workerType] < curAction.cost[house.workerType])
+						if (house.workerType == ResourceType.Res_Humorist)
 						{
-							if (house.workerType == ResourceType.Res_Humorist)
-							{
-								AudioManager.I.PlaySound(AudioClipId.sound_humorist_start_walk);
-							}
-							curAction.usedWorkers.Add(house.SendWorker(curAction.target, curAction.action));
-							curAction.usedWorkesCountByType[house.workerType]++;
-							// The first worker sent moves the action to in progress and adds the
-							// progress circle under the checkmark.
-							if (actionsInProgress.FirstOrDefault((Action a) => a == curAction) == null)
-							{
-								actionsInProgress.Add(curAction);
-								curAction.gui_circle = UnityEngine.Object.Instantiate(prefab_circle);
-								curAction.gui_circle.transform.parent = curAction.target.transform;
-								curAction.gui_circle.transform.localPosition = new Vector3(0f, 0f, -0.5f);
-								curAction.gui_circle.transform.parent = curAction.gui_checkmark.transform;
-								if (curAction.target is Castle || curAction.target is Gremlin || curAction.target.ObjectType == ObjectType.Obst_Slepyhead || curAction.target.ObjectType == ObjectType.Obst_Slepyhead2)
-								{
-									curAction.gui_circle.transform.localPosition = new Vector3(0f, 0f, 1f);
-								}
-							}
+							AudioManager.I.PlaySound(AudioClipId.sound_humorist_start_walk);
 						}
-						if (curAction.usedWorkesCountByType.IsEnoughWorkers(curAction.cost))
+						curAction.usedWorkers.Add(house.SendWorker(curAction.target, curAction.action));
+						curAction.usedWorkesCountByType[house.workerType]++;
+						// The first worker sent moves the action to in progress and adds the
+						// progress circle under the checkmark.
+						if (actionsInProgress.FirstOrDefault(a => a == curAction) == null)
 						{
-							actionsQueue.Remove(curAction);
-							// Removing the fully staffed action shifts the list, so the index
-							// steps back to visit the next one.
-							i--;
-							break;
+							actionsInProgress.Add(curAction);
+							curAction.gui_circle = Instantiate(prefab_circle);
+							curAction.gui_circle.transform.parent = curAction.target.transform;
+							curAction.gui_circle.transform.localPosition = new Vector3(0f, 0f, -0.5f);
+							curAction.gui_circle.transform.parent = curAction.gui_checkmark.transform;
+							if (curAction.target is Castle || curAction.target is Gremlin || curAction.target.ObjectType == ObjectType.Obst_Slepyhead || curAction.target.ObjectType == ObjectType.Obst_Slepyhead2)
+							{
+								curAction.gui_circle.transform.localPosition = new Vector3(0f, 0f, 1f);
+							}
 						}
 					}
-					continue;
+					if (curAction.usedWorkesCountByType.IsEnoughWorkers(curAction.cost))
+					{
+						actionsQueue.Remove(curAction);
+						// Removing the fully staffed action shifts the list, so the index
+						// steps back to visit the next one.
+						i--;
+						break;
+					}
 				}
 			}
 		}
 
 		public void WorkerFinishedWork(Unit worker, ActionType actType, BaseObject target)
 		{
-			Action action = actionsInProgress.FirstOrDefault((Action a) => a.action == actType && a.target == target);
+			Action action = actionsInProgress.FirstOrDefault(a => a.action == actType && a.target == target);
 			if (action == null)
 			{
 				return;
@@ -194,28 +188,28 @@ namespace TimeManagerEngine
 				actionsInProgress.Remove(action);
 				if (action.gui_checkmark != null)
 				{
-					UnityEngine.Object.Destroy(action.gui_checkmark);
+					Destroy(action.gui_checkmark);
 				}
 			}
 		}
 
 		public void WorkerArrived(Unit worker, ActionType actType, BaseObject target)
 		{
-			Action action = actionsInProgress.FirstOrDefault((Action a) => a.action == actType && a.target == target);
+			Action action = actionsInProgress.FirstOrDefault(a => a.action == actType && a.target == target);
 			// The checkmark is removed when all workers have arrived on a map object, or when the
 			// first worker arrives on any other target.
-			if (action != null && !(action.gui_checkmark == null))
+			if (action != null && action.gui_checkmark != null)
 			{
 				if (target is BaseMapObject)
 				{
 					if ((target as BaseMapObject).IsAllWorkersArrived)
 					{
-						UnityEngine.Object.Destroy(action.gui_checkmark);
+						Destroy(action.gui_checkmark);
 					}
 				}
 				else
 				{
-					UnityEngine.Object.Destroy(action.gui_checkmark);
+					Destroy(action.gui_checkmark);
 				}
 			}
 		}

@@ -55,9 +55,9 @@ namespace TimeManagerEngine
 				if (!Mathf.Approximately(_gameTimeScale, value))
 				{
 					_gameTimeScale = value;
-					if (this.event_GameTimeScaleChanged != null)
+					if (event_GameTimeScaleChanged != null)
 					{
-						this.event_GameTimeScaleChanged(value);
+						event_GameTimeScaleChanged(value);
 					}
 				}
 			}

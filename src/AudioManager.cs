@@ -55,7 +55,7 @@ namespace TimeManagerEngine
 			base.DoAwake();
 			// Re-applies the music volume whenever the player changes it.
 			Player.I.event_music_volume_changed += UpdateMusic;
-			base.gameObject.AddComponent<AudioListener>();
+			gameObject.AddComponent<AudioListener>();
 			musicSource = CreateNewAudioSource();
 			cachedAudioClipEntities = new Dictionary<AudioClipId, AudioClipEntity>();
 			if (soundAudioClipEntities != null)
@@ -78,7 +78,7 @@ namespace TimeManagerEngine
 
 		private AudioSource CreateNewAudioSource()
 		{
-			AudioSource audioSource = base.gameObject.AddComponent<AudioSource>();
+			AudioSource audioSource = gameObject.AddComponent<AudioSource>();
 			audioSource.loop = false;
 			return audioSource;
 		}
