@@ -100,7 +100,7 @@ namespace TimeManagerEngine
 		{
 			// Slot 19 is the all-trophies slot; it is given once the 20 other slots (one per
 			// AchievementType, ChristmasTree's among them) are earned.
-			if (Player.I.achievements[19] < 1)
+			if (Player.I.achievements[(int)AchievementType.AllTrophies] < 1)
 			{
 				counter2 = 0;
 				for (j = 0; j < Player.I.achievements.Length; j++)
@@ -112,7 +112,7 @@ namespace TimeManagerEngine
 				}
 				if (counter2 >= 20)
 				{
-					Player.I.achievements[19] = 1;
+					Player.I.achievements[(int)AchievementType.AllTrophies] = 1;
 					showList.Add(AchievementType.AllTrophies);
 					earnedList.Add(AchievementType.AllTrophies);
 				}
@@ -180,31 +180,31 @@ namespace TimeManagerEngine
 					// Task type 73 on levels 6 to 12 maps to one toy trophy per level; it fires on
 					// every task change after the goal is met, and EarnAchievement ignores
 					// repeats.
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 6)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 6)
 					{
 						EarnAchievement(AchievementType.FirstChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 7)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 7)
 					{
 						EarnAchievement(AchievementType.SecondChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 8)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 8)
 					{
 						EarnAchievement(AchievementType.ThirdChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 9)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 9)
 					{
 						EarnAchievement(AchievementType.FourthChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 10)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 10)
 					{
 						EarnAchievement(AchievementType.FifthChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 11)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 11)
 					{
 						EarnAchievement(AchievementType.SixthChristmasToy);
 					}
-					if (TaskManager.I.taskType[i] == 73 && Player.I.CurrentLevel == 12)
+					if (TaskManager.I.taskType[i] == (int)TaskType.build_christmas_ball && Player.I.CurrentLevel == 12)
 					{
 						EarnAchievement(AchievementType.SeventhChristmasToy);
 					}

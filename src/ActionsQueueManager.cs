@@ -44,7 +44,7 @@ namespace TimeManagerEngine
 		{
 			// One action per target, counting both queued and in-progress ones, and at most 10
 			// waiting.
-			if (actionsQueue.Any(a => a.target == target) || actionsInProgress.Any(a => a.target == target) || actionsQueue.Count >= 10)
+			if (actionsQueue.Any(a => a.target == target) || actionsInProgress.Any(a => a.target == target) || actionsQueue.Count >= MaxActionsInQueue)
 			{
 				return;
 			}

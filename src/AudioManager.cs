@@ -166,9 +166,9 @@ namespace TimeManagerEngine
 					musicSource.Play();
 				}
 				yield return StartCoroutine(MusicFadeOut());
-				// The 2 seconds cover the two 1-second fades, so the track ends as the fade-down
-				// finishes; clips shorter than 2 s give a negative wait.
-				yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f);
+				// The wait leaves room for the two fades, so the track ends as the fade-down
+				// finishes; clips shorter than both fades give a negative wait.
+				yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f * FADE_TIME_SECONDS);
 				yield return StartCoroutine(MusicFadeIn());
 			}
 		}
@@ -203,9 +203,9 @@ namespace TimeManagerEngine
 				{
 					goingPlayMusicClips.Add(musicId);
 				}
-				// Range(int,int) excludes the max, so this is always 1: each pass plays one
-				// randomly chosen game track.
-				int targetClipsCount = UnityEngine.Random.Range(1, 2);
+				// Range(int,int) excludes the max, hence the + 1; with both at 1, each pass plays
+				// one randomly chosen game track.
+				int targetClipsCount = UnityEngine.Random.Range(MIN_MUSIC_CLIPS_IN_ROW, MAX_MUSIC_CLIPS_IN_ROW + 1);
 				while (goingPlayMusicClips.Count > targetClipsCount)
 				{
 					goingPlayMusicClips.RemoveAt(UnityEngine.Random.Range(0, goingPlayMusicClips.Count));
@@ -218,12 +218,12 @@ namespace TimeManagerEngine
 					musicSource.volume = 0f;
 					musicSource.Play();
 					yield return StartCoroutine(MusicFadeOut());
-					yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f);
+					yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f * FADE_TIME_SECONDS);
 					yield return StartCoroutine(MusicFadeIn());
 				}
 				// Yields one frame per pass, so the loop never spins without yielding even when
 				// the list is empty.
-				yield return new WaitForSeconds(0f);
+				yield return new WaitForSeconds(SILENCE_TIME_SECONDS);
 			}
 		}
 
@@ -231,10 +231,10 @@ namespace TimeManagerEngine
 		{
 			// Despite the name this fades down: over about 1 second the volume goes from the
 			// current target to 0, read again each frame so a volume change is followed.
-			for (float elapsedTime = 0f; elapsedTime <= 1f; elapsedTime += Time.deltaTime)
+			for (float elapsedTime = 0f; elapsedTime <= FADE_TIME_SECONDS; elapsedTime += Time.deltaTime)
 			{
 				float cachedVolume = currentPlayingMusicClip.Volume * (Player.Instance.MusicVolume / 100f);
-				float delta = elapsedTime / 1f * cachedVolume;
+				float delta = elapsedTime / FADE_TIME_SECONDS * cachedVolume;
 				musicSource.volume = Mathf.MoveTowards(cachedVolume, 0f, delta);
 				yield return null;
 			}
@@ -245,12 +245,12 @@ namespace TimeManagerEngine
 		{
 			float elapsedTime = 0f;
 			float cachedVolume = musicSource.volume;
-			while (elapsedTime <= 1f)
+			while (elapsedTime <= FADE_TIME_SECONDS)
 			{
 				float targetVolume = currentPlayingMusicClip.Volume * (Player.Instance.MusicVolume / 100f);
 				// Linear from the starting volume to the target over about 1 second, for example 0
 				// to 0.4 reaching 0.2 at 0.5 s.
-				float delta = elapsedTime / 1f * Mathf.Abs(cachedVolume - targetVolume);
+				float delta = elapsedTime / FADE_TIME_SECONDS * Mathf.Abs(cachedVolume - targetVolume);
 				musicSource.volume = Mathf.MoveTowards(cachedVolume, targetVolume, delta);
 				elapsedTime += Time.deltaTime;
 				yield return null;

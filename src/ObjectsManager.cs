@@ -189,38 +189,38 @@ namespace TimeManagerEngine
                 // Types in a family are consecutive enum values, so the offset is the first type's
                 // value. For example, type 4 gives houses[1]. Each list has to match the enum
                 // order.
-                return prefabs_houses[(int) objType - 3];
+                return prefabs_houses[objType - ObjectType.Obj_House01];
             }
             if (GameConsts.IsWizardHouse(objType))
             {
-                return prefabs_wizardHouses[(int) objType - 6];
+                return prefabs_wizardHouses[objType - ObjectType.Obj_WizardHouse01];
             }
             if (GameConsts.IsFiremanHouse(objType))
             {
-                return prefabs_firemanHouses[(int) objType - 9];
+                return prefabs_firemanHouses[objType - ObjectType.Obj_FiremanHouse01];
             }
             if (GameConsts.IsHumoristHouse(objType))
             {
                 // Humorist house types start at 70, away from the other house types.
-                return prefabs_humoristHouses[(int)objType - 70];
+                return prefabs_humoristHouses[objType - ObjectType.Obj_HumoristHouse01];
             }
             if (GameConsts.IsProductionBuilding(objType))
             {
                 if (GameConsts.IsMill(objType))
                 {
-                    return prefabs_mills[(int) objType - 12];
+                    return prefabs_mills[objType - ObjectType.Obj_Mill01];
                 }
                 if (GameConsts.IsSawmill(objType))
                 {
-                    return prefabs_sawmills[(int) objType - 15];
+                    return prefabs_sawmills[objType - ObjectType.Obj_Sawmill01];
                 }
                 if (GameConsts.IsQuarry(objType))
                 {
-                    return prefabs_quarries[(int) objType - 18];
+                    return prefabs_quarries[objType - ObjectType.Obj_Quarry01];
                 }
                 if (GameConsts.IsMine(objType))
                 {
-                    return prefabs_mines[(int) objType - 21];
+                    return prefabs_mines[objType - ObjectType.Obj_Mine01];
                 }
             }
             if (GameConsts.IsFarm(objType))
