@@ -22,9 +22,9 @@ namespace TimeManagerEngine
 
 		private int n;
 
-		private int counter;
+		private int threeStarLevels;
 
-		private int counter2;
+		private int earnedTrophies;
 
 		public override void DoAwake()
 		{
@@ -102,15 +102,15 @@ namespace TimeManagerEngine
 			// AchievementType, ChristmasTree's among them) are earned.
 			if (Player.I.achievements[(int)AchievementType.AllTrophies] < 1)
 			{
-				counter2 = 0;
+				earnedTrophies = 0;
 				for (j = 0; j < Player.I.achievements.Length; j++)
 				{
 					if (Player.I.achievements[j] >= 1)
 					{
-						counter2++;
+						earnedTrophies++;
 					}
 				}
-				if (counter2 >= 20)
+				if (earnedTrophies >= 20)
 				{
 					Player.I.achievements[(int)AchievementType.AllTrophies] = 1;
 					showList.Add(AchievementType.AllTrophies);
@@ -214,29 +214,29 @@ namespace TimeManagerEngine
 
 		private void Handleevent_tasksCompleted()
 		{
-			counter = 0;
+			threeStarLevels = 0;
 			for (n = 0; n < Player.I.levelStars.Length; n++)
 			{
 				if (Player.I.levelStars[n] >= 3)
 				{
-					counter++;
+					threeStarLevels++;
 				}
 			}
 			// Counts the current level as three-starred before its stars are stored, without
 			// counting it twice. CurrentLevel is 1-based.
 			if (Player.I.levelStars[Player.I.CurrentLevel - 1] < 3 && Player.I.currStarsAmount >= 3)
 			{
-				counter++;
+				threeStarLevels++;
 			}
-			if (counter >= 5)
+			if (threeStarLevels >= 5)
 			{
 				EarnAchievement(AchievementType.Expert01);
 			}
-			if (counter >= 15)
+			if (threeStarLevels >= 15)
 			{
 				EarnAchievement(AchievementType.Expert02);
 			}
-			if (counter >= Player.I.levelStars.Length)
+			if (threeStarLevels >= Player.I.levelStars.Length)
 			{
 				EarnAchievement(AchievementType.Expert03);
 			}

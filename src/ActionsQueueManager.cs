@@ -89,10 +89,10 @@ namespace TimeManagerEngine
 		public void RemoveAction(ActionType actType, BaseObject target)
 		{
 			Action action = actionsQueue.FirstOrDefault(a => a.action == actType && a.target == target);
-			Action action2 = actionsInProgress.FirstOrDefault(a => a.action == actType && a.target == target);
+			Action actionInProgress = actionsInProgress.FirstOrDefault(a => a.action == actType && a.target == target);
 			// Only actions that have not started can be cancelled, because their workers are
 			// already on the way.
-			if (action != null && action2 == null)
+			if (action != null && actionInProgress == null)
 			{
 				actionsQueue.Remove(action);
 				Player.Instance.AddResources(new ResourcesAmount(action.cost).ResetWorkers());
@@ -114,12 +114,12 @@ namespace TimeManagerEngine
 			{
 				return;
 			}
-			ResourcesAmount rewardsGot = new ResourcesAmount(Player.I.ResourcesHave);
+			ResourcesAmount resourcesHave = new ResourcesAmount(Player.I.ResourcesHave);
 			// Works on a copy of what the player has, and stops when no workers are left.
-			for (int i = 0; i < actionsQueue.Count && rewardsGot.haveWorkers; i++)
+			for (int i = 0; i < actionsQueue.Count && resourcesHave.haveWorkers; i++)
 			{
 				Action curAction = actionsQueue[i];
-				if (!rewardsGot.IsEnoughWorkers(curAction.cost))
+				if (!resourcesHave.IsEnoughWorkers(curAction.cost))
 				{
 					continue;
 				}

@@ -150,9 +150,9 @@ namespace TimeManagerEngine
 			}
 			if (currentPlayingMusicClip != null)
 			{
-				// MusicFadeIn lowers the volume to zero, so the old track is silenced before the
+				// MusicFadeOut lowers the volume to zero, so the old track is silenced before the
 				// switch.
-				yield return StartCoroutine(MusicFadeIn());
+				yield return StartCoroutine(MusicFadeOut());
 			}
 			while (true)
 			{
@@ -165,11 +165,11 @@ namespace TimeManagerEngine
 					musicSource.volume = 0f;
 					musicSource.Play();
 				}
-				yield return StartCoroutine(MusicFadeOut());
+				yield return StartCoroutine(MusicFadeIn());
 				// The wait leaves room for the two fades, so the track ends as the fade-down
 				// finishes; clips shorter than both fades give a negative wait.
 				yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f * FADE_TIME_SECONDS);
-				yield return StartCoroutine(MusicFadeIn());
+				yield return StartCoroutine(MusicFadeOut());
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace TimeManagerEngine
 			if (musicCoroutine != null)
 			{
 				StopCoroutine(musicCoroutine);
-				yield return StartCoroutine(MusicFadeIn());
+				yield return StartCoroutine(MusicFadeOut());
 				musicCoroutine = null;
 			}
 			gameMusicPlayingNow = true;
@@ -217,9 +217,9 @@ namespace TimeManagerEngine
 					musicSource.clip = currentPlayingMusicClip.TargetAudioClip;
 					musicSource.volume = 0f;
 					musicSource.Play();
-					yield return StartCoroutine(MusicFadeOut());
-					yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f * FADE_TIME_SECONDS);
 					yield return StartCoroutine(MusicFadeIn());
+					yield return new WaitForSeconds(currentPlayingMusicClip.TargetAudioClip.length - 2f * FADE_TIME_SECONDS);
+					yield return StartCoroutine(MusicFadeOut());
 				}
 				// Yields one frame per pass, so the loop never spins without yielding even when
 				// the list is empty.
@@ -227,10 +227,10 @@ namespace TimeManagerEngine
 			}
 		}
 
-		private IEnumerator MusicFadeIn()
+		private IEnumerator MusicFadeOut()
 		{
-			// Despite the name this fades down: over about 1 second the volume goes from the
-			// current target to 0, read again each frame so a volume change is followed.
+			// Over about 1 second the volume goes from the current target to 0, read again each
+			// frame so a volume change is followed.
 			for (float elapsedTime = 0f; elapsedTime <= FADE_TIME_SECONDS; elapsedTime += Time.deltaTime)
 			{
 				float cachedVolume = currentPlayingMusicClip.Volume * (Player.Instance.MusicVolume / 100f);
@@ -241,7 +241,7 @@ namespace TimeManagerEngine
 			musicSource.volume = 0f;
 		}
 
-		private IEnumerator MusicFadeOut()
+		private IEnumerator MusicFadeIn()
 		{
 			float elapsedTime = 0f;
 			float cachedVolume = musicSource.volume;

@@ -34,11 +34,11 @@ public class TutorialImplementation10 : TutorialImplementation {
 	/// </summary>
 	private void OnHallBtn_clicked( tk2dUIItem btn ) {
 		
-		RaycastHit[] allHalls = Physics.RaycastAll(btn.transform.position, btn.transform.forward, 1000);
+		RaycastHit[] hits = Physics.RaycastAll(btn.transform.position, btn.transform.forward, 1000);
 		
-		for (int i = 0; i < allHalls.Length; i++)
+		for (int i = 0; i < hits.Length; i++)
 		{
-			cachedHall = allHalls[i].collider.GetComponent<Hall>();
+			cachedHall = hits[i].collider.GetComponent<Hall>();
 			if(cachedHall != null)
 			{
 				break;
