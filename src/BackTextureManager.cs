@@ -23,9 +23,8 @@ namespace TimeManagerEngine
 		{
 			// Stops game time while the background level loads; it is not restored here.
 			AppTimer.I.gameTimeScale = 0f;
-			string filePath = string.Empty;
 			string json = string.Empty;
-			filePath = Path.Combine(Application.streamingAssetsPath, "Levels/level_" + Player.I.CurrentLevel.ToString("D2") + ".txt");
+			string filePath = Path.Combine(Application.streamingAssetsPath, "Levels/level_" + Player.I.CurrentLevel.ToString("D2") + ".txt");
 			if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 			{
 				// On mobile the streaming assets are read through WWW, which needs a URL scheme.

@@ -167,7 +167,7 @@ namespace TimeManagerEngine
             // The name-based step expects a member name that ends in exactly two digits.
             string typeName = type.ToString();
             // Substring needs a name at least two characters long. For "Obj_Mill02" this gives
-            // "02", and line 120 gives "Obj_Mill".
+            // "02", and the next line gives "Obj_Mill".
             string numberStr = typeName.Substring(typeName.Length - 2, 2);
             string staticName = typeName.Substring(0, typeName.Length - 2);
 
@@ -200,9 +200,7 @@ namespace TimeManagerEngine
         /// </summary>
         public static int UpdateObjType(int oldObjType)
         {
-            int newObjType = oldObjType;
-
-            return newObjType;
+            return oldObjType;
         }
 
         /// <summary>
