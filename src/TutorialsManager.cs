@@ -68,6 +68,7 @@ public class TutorialsManager : wqLocalSingletonBehaviour< TutorialsManager > {
 		}
 		else {
 			if(implementation != null) {
+				implementation.HideCurrent();
 				implementation.gameObject.SetActive(false);
 			}			
 			GameGUIManager.I.UIBlockerSetActive(false);

@@ -46,6 +46,7 @@ namespace TimeManagerEngine.Tests
 			Example.Program.Run(new[] { "tutorial", "off" });
 			Assert.Null(Tutorial);
 			Assert.False(GameGUIManager.I.uiBlocker.activeSelf);
+			Assert.False(Object.FindObjectOfType<TimerPanel>().PauseTimer);
 			Example.Program.Run(new[] { "level", "2" });
 			Assert.Null(Tutorial);
 			Example.Program.Run(new[] { "tutorial", "on" });
